@@ -10,6 +10,7 @@ using Meta.Numerics.Matrices;
 using Meta.Numerics.Functions;
 using Meta.Numerics.Statistics.Distributions;
 using Meta.Numerics.Statistics;
+using StringParsing;
 
 namespace WindowsFormsApplication1
 {

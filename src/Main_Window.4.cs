@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using MM_Fxns;
 
 namespace WindowsFormsApplication1
 {

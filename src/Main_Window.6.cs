@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing;
 using System.IO.Compression;
 using System.Windows.Forms.DataVisualization.Charting;
-using BELTEMEX;
 using Meta.Numerics;
 using Meta.Numerics.Matrices;
 using Meta.Numerics.Functions;
