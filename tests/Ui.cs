@@ -48,10 +48,10 @@ static class Ui
     /// <summary>
     /// Raises a handler as its control would, with (sender, EventArgs.Empty).
     /// </summary>
-    public static void Call(object target, string handler)
+    public static void Call(object target, string handler, params object[] args)
     {
         MethodInfo m = target.GetType().GetMethod(handler, Any);
-        try { m.Invoke(target, new object[] { target, EventArgs.Empty }); }
+        try { m.Invoke(target, args.Length > 0 ? args : new object[] { target, EventArgs.Empty }); }
         catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
     }
 
