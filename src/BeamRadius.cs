@@ -89,7 +89,7 @@ namespace WindowsFormsApplication1
             // BeamRadius
             // 
             this.AcceptButton = this.button_Done;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.button_Done;
             this.ClientSize = new System.Drawing.Size(530, 339);

@@ -173,7 +173,7 @@ namespace WindowsFormsApplication1
             // Initial_Values
             // 
             this.AcceptButton = this.button_Done;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.button_Cancel;
             this.ClientSize = new System.Drawing.Size(500, 265);

@@ -69,7 +69,7 @@ namespace WindowsFormsApplication1
             this.label_Irradiance.Location = new System.Drawing.Point(12, 12);
             this.label_Irradiance.Name = "label_Irradiance";
             this.label_Irradiance.TabIndex = 0;
-            this.label_Irradiance.Text = "Irradiance (W/m^2) versus radius (m) at the target: red output, blue input";
+            this.label_Irradiance.Text = "Irradiance (W/m^2) at the target vs radius (m): red output, blue input";
             // 
             // pictureBox_Irradiance
             // 
@@ -116,7 +116,7 @@ namespace WindowsFormsApplication1
             // peak_I_versus_distance
             // 
             this.AcceptButton = this.button_Done;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.button_Done;
             this.ClientSize = new System.Drawing.Size(530, 617);

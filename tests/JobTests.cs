@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using WindowsFormsApplication1;
 using Xunit;
@@ -9,6 +10,13 @@ using Xunit;
 [Collection("ui")]
 public class JobTests
 {
+    static string Temp(string name)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
+        Directory.CreateDirectory(dir);
+        return Path.Combine(dir, name);
+    }
+
     [Fact]
     public void StartShowsSourceTurbulenceAndLabels()
     {
@@ -17,6 +25,7 @@ public class JobTests
             Assert.NotNull(Ui.Get<PictureBox>(w, "imageBox1").Image);
             Assert.NotNull(Ui.Get<PictureBox>(w, "imageBox2").Image);
             Assert.Equal("1.00E03", Ui.Text(w, "label_Input_Power"));
+            Assert.Equal(Main_Window.GaussianCircular, Ui.Text(w, "label_Beamlet_Type"));
         });
     }
 
@@ -34,6 +43,17 @@ public class JobTests
     }
 
     [Fact]
+    public void HexagonalArrayChangesTheSource()
+    {
+        Ui.Run(w =>
+        {
+            using (new Answers(Ui.Done<Structure_Circular>(d => d.numericUpDown_Rings.Value = 1)))
+                Ui.Call(w, "hexagonalArrayToolStripMenuItem_Click");
+            Assert.Equal(7, Ui.Get<int>(w, "N"));
+        });
+    }
+
+    [Fact]
     public void ThreeElementArrayChangesTheSource()
     {
         Ui.Run(w =>
@@ -42,7 +62,7 @@ public class JobTests
             using (new Answers(Ui.Done<ThreeElementArray>(d => { d.textBox_Pitch.Text = "0.2"; d.radioButton_FlatTop.Checked = true; })))
                 Ui.Call(w, "threeElementToolStripMenuItem_Click");
             Assert.Equal(0.2, Ui.Get<double>(w, "Pitch"));
-            Assert.Equal(Main_Window.FlatTopCircular, Ui.Get<string>(w, "BeamletType"));
+            Assert.Equal(Main_Window.FlatTopCircular, Ui.Text(w, "label_Beamlet_Type"));
             Assert.NotSame(before, Ui.Get<PictureBox>(w, "imageBox1").Image);
         });
     }
@@ -60,25 +80,89 @@ public class JobTests
     }
 
     [Fact]
+    public void RectangularBeamletsChangeTheSource()
+    {
+        Ui.Run(w =>
+        {
+            using (new Answers(Ui.Done<Structure_Rectangular>(d => d.numericUpDown_Rect_Subapertures.Value = 2)))
+                Ui.Call(w, "rectangularBeamletsToolStripMenuItem_Click");
+            Assert.Equal(Main_Window.FlatTopRectangular, Ui.Text(w, "label_Beamlet_Type"));
+            Assert.Equal(2, Ui.Get<int>(w, "N"));
+        });
+    }
+
+    [Fact]
+    public void HexagonalBeamletsChangeTheSource()
+    {
+        Ui.Run(w =>
+        {
+            using (new Answers(Ui.Done<Structure_HexBeamlets>(d => { d.numericUpDown_Rings.Value = 1; d.radioButton_beamletType_FlatTop.Checked = true; })))
+                Ui.Call(w, "hexagonalBeamletsToolStripMenuItem_Click");
+            Assert.Equal(Main_Window.FlatTopHex, Ui.Text(w, "label_Beamlet_Type"));
+            Assert.Equal(7, Ui.Get<int>(w, "N"));
+        });
+    }
+
+    [Fact]
     public void PropagationSetupChangesRangeAndCn2()
     {
         Ui.Run(w =>
         {
             using (new Answers(Ui.Done<Propagate>(d => { d.textBox_Prop_Distance.Text = "5000"; d.textBox_Cn2.Text = "1E-15"; })))
                 Ui.Call(w, "step3ToolStripMenuItem_Click");
-            Assert.Equal(5000, Ui.Get<double>(w, "Z"));
+            Assert.Equal("5.00E03", Ui.Text(w, "label_Z"));
             Assert.Equal(1e-15, Ui.Get<double>(w, "Cn2"));
         });
     }
 
-    [Fact]
-    public void PropagateFftBpm()
+    [Theory]
+    [InlineData("radioButton_Fresnel")]
+    [InlineData("radioButton_Fraunhofer")]
+    [InlineData("radioButton_HE_BPM")]
+    [InlineData("radioButton_FFT_BPM")]
+    [InlineData("radioButton_FD_BPM")]
+    [InlineData("radioButton_EMA")]
+    public void EachSolverGivesTheTargetIrradianceAndPowerInTheBucket(string solver)
     {
         Ui.Run(w =>
         {
-            using (new Answers()) Ui.Propagate(w);
+            using (new Answers())
+            {
+                Ui.Get<RadioButton>(w, solver).Checked = true;
+                Ui.Propagate(w);
+            }
             Assert.NotNull(Ui.Get<PictureBox>(w, "imageBox3").Image);
-            Assert.Equal("1.00E03", Ui.Text(w, "label_Output_Power"));
+            Assert.InRange(double.Parse(Ui.Text(w, "label_Output_Power")), 950, 1000);
+            Assert.InRange(double.Parse(Ui.Text(w, "label_PIB_Calculated")), 0.4, 0.5);
+        });
+    }
+
+    /// <summary>
+    /// Turbulence, two Monte Carlo averages and incoherent beamlets together, through each BPM
+    /// solver.
+    /// </summary>
+    [Theory]
+    [InlineData("radioButton_HE_BPM")]
+    [InlineData("radioButton_FFT_BPM")]
+    [InlineData("radioButton_FD_BPM")]
+    [InlineData("radioButton_EMA")]
+    public void BpmSolversRunWithTurbulenceAveragesAndIncoherentBeamlets(string solver)
+    {
+        Ui.Run(w =>
+        {
+            using (new Answers(Ui.Done<Propagate>(d =>
+            {
+                d.textBox_Cn2.Text = "1E-16";
+                d.numericUpDown_MCA.Value = 2;
+                Ui.Get<RadioButton>(d, "radioButton_Coherent_No").Checked = true;
+            })))
+            {
+                Ui.Get<RadioButton>(w, solver).Checked = true;
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                Ui.Propagate(w);
+            }
+            Assert.InRange(double.Parse(Ui.Text(w, "label_PIB_Calculated")), 0.85, 1);
+            Assert.NotEqual("", Ui.Text(w, "label_Fried"));
         });
     }
 }
