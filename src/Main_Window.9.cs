@@ -210,7 +210,7 @@ namespace WindowsFormsApplication1
                         progressBar1.Invalidate();
                         Invalidate();
 
-                        if (j > 0) BeamletBeamQuality += MaxBeamletBeamQuality / (ParamStudyDataPoints - 1);
+                        if (j > 0) BeamletBeamQuality += (MaxBeamletBeamQuality - 1) / (ParamStudyDataPoints - 1);
 
                         Bucket_PS = findSpotSize(Z);
 

@@ -131,6 +131,7 @@ sealed class Answers : IDisposable
     public DialogResult MessageResult = DialogResult.Yes;
     readonly Queue<Action<Form>> answers;
     readonly List<Exception> errors = new List<Exception>();
+    readonly HashSet<Form> answered = new HashSet<Form>();
     readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
     public Answers(params Action<Form>[] answers)
@@ -140,11 +141,15 @@ sealed class Answers : IDisposable
         timer.Start();
     }
 
+    /// <summary>
+    /// The timer keeps running while an answer runs, so a dialog that the answer opens (a file
+    /// dialog behind a dialog's button) is answered in turn; each form is answered once.
+    /// </summary>
     void Tick(object sender, EventArgs e)
     {
-        Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+        Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
         if (form == null) return;
-        timer.Stop();
+        answered.Add(form);
         try
         {
             if (form.GetType().Name == "MessageBoxForm")
@@ -166,7 +171,6 @@ sealed class Answers : IDisposable
             errors.Add(ex);
             form.DialogResult = DialogResult.Cancel;
         }
-        timer.Start();
     }
 
     public void Dispose()

@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using WindowsFormsApplication1;
+using Xunit;
+
+/// <summary>
+/// The licensed jobs, run behind the licence check: each test sets Registered itself and enables
+/// the menu items as the purchase handler does.
+/// </summary>
+[Collection("ui")]
+public class LicensedTests
+{
+    static void License(Main_Window w)
+    {
+        Ui.Set(w, "Registered", true);
+        foreach (string item in new[] { "useRandomInputsToolStripMenuItem", "parametricStudiesToolStripMenuItem1", "varyCn2WithAltitudeToolStripMenuItem", "freezeTurbulenceToolStripMenuItem" })
+            Ui.Get<ToolStripMenuItem>(w, item).Enabled = true;
+        Ui.Get<ToolStripMenuItem>(w, "purchaseLicenseToolStripMenuItem").Visible = false;
+    }
+
+    static string Temp(string name)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
+        Directory.CreateDirectory(dir);
+        foreach (string f in Directory.GetFiles(dir, name + "*")) File.Delete(f);
+        return Path.Combine(dir, name);
+    }
+
+    static double[] Row(Main_Window w, int row)
+    {
+        double[,] data = Ui.Get<double[,]>(w, "ParamStudyData");
+        return Enumerable.Range(0, data.GetLength(1)).Select(i => data[row, i]).ToArray();
+    }
+
+    static Action<Form> Cn2(string value)
+    {
+        return Ui.Done<Propagate>(d => d.textBox_Cn2.Text = value);
+    }
+
+    /// <summary>
+    /// Answers a study set-up dialog: Yes, and the maximum (the last text box) set to max.
+    /// </summary>
+    static Action<Form> EnableStudy(string max)
+    {
+        return f =>
+        {
+            foreach (Control c in f.Controls.OfType<GroupBox>().SelectMany(g => g.Controls.Cast<Control>()))
+                if (c.Name.EndsWith("_Yes")) ((RadioButton)c).Checked = true;
+            f.Controls.OfType<TextBox>().Last().Text = max;
+            Ui.Get<Button>(f, "button_Done").PerformClick();
+        };
+    }
+
+    [Fact]
+    public void RandomNoiseChangesTheSourceAndTheResult()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (new Answers()) Ui.Propagate(w);
+            var source = (Meta.Numerics.Complex[,])Ui.Get<Meta.Numerics.Complex[,]>(w, "InputField").Clone();
+            var result = (double[,])Ui.Get<double[,]>(w, "OutXYIntensity").Clone();
+            using (new Answers(Ui.Done<randomNoise>(d =>
+            {
+                d.radioButton_Yes_Noise.Checked = true;
+                d.textBox_relative_phase_error.Text = "0.3";
+                d.textBox_BQ.Text = "1.5";
+            })))
+            {
+                Ui.Call(w, "useRandomInputsToolStripMenuItem_Click");
+                Ui.Propagate(w);
+            }
+            Assert.True(Ui.Get<bool>(w, "RandomNoise"));
+            Assert.Equal("0.30", Ui.Text(w, "label_Phase_Noise"));
+            Assert.NotEqual(source[40, 60].Im, Ui.Get<Meta.Numerics.Complex[,]>(w, "InputField")[40, 60].Im);
+            Assert.NotEqual(result, Ui.Get<double[,]>(w, "OutXYIntensity"));
+        });
+    }
+
+    public static IEnumerable<object[]> Studies()
+    {
+        yield return new object[] { "bQVsApertureJitterToolStripMenuItem_Click", "PIB vs Aperture Jitter", "2E-6" };
+        yield return new object[] { "bQVsSubapertureJitterToolStripMenuItem_Click", "PIB vs Beamlet Jitter", "2E-6" };
+        yield return new object[] { "bQVsRelativePhaseNoiseToolStripMenuItem_Click", "PIB vs Relative Phase Noise", "0.5" };
+        yield return new object[] { "bQVsSubaperturePhaseNoiseToolStripMenuItem_Click", "PIB vs Beamlet BQ", "3" };
+        yield return new object[] { "bQVsTurbulenceToolStripMenuItem_Click", "PIB vs Turbulence", "1E-15" };
+        yield return new object[] { "bQVsPitchToolStripMenuItem_Click", "PIB vs Pitch", "0.2" };
+        yield return new object[] { "pIBVsRangeToolStripMenuItem_Click", "PIB vs Range", "12000" };
+        yield return new object[] { "pIBAndPeakIVsGaussianBeamRadiusToolStripMenuItem_Click", "PIB vs Gaussian Beam Radius", "0.06" };
+    }
+
+    /// <summary>
+    /// Each study with a set-up dialog: Yes with a new maximum, Propagate fills every point of
+    /// the data, and Parametric Study Curves shows them.
+    /// </summary>
+    [Theory]
+    [MemberData(nameof(Studies))]
+    public void ParametricStudyRunsAndShowsItsCurves(string menu, string study, string max)
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            Bitmap pib = null;
+            using (new Answers(EnableStudy(max), Ui.Done<ParametricStudyPlot>(d => pib = (Bitmap)Ui.Get<PictureBox>(d, "pictureBox_PIB").Image)))
+            {
+                Ui.Call(w, menu);
+                Assert.Equal(study, Ui.Text(w, "label_Param_Study"));
+                Ui.Propagate(w);
+                Assert.All(Row(w, 0), pib0 => Assert.InRange(pib0, 0.01, 1));
+                Assert.All(Row(w, 1), peak => Assert.True(peak > 0));
+                Ui.Call(w, "button_Param_Study_Click_1");
+            }
+            Assert.NotNull(pib);
+        });
+    }
+
+    [Fact]
+    public void PibVsNumberOfBeamletsFillsTheBeamletCounts()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (new Answers(Ui.Done<BucketPowerVsN>(d => d.radioButton_BucketPowervsN_Yes.Checked = true), Ui.Done<ParametricStudyPlot>(d => { })))
+            {
+                Ui.Call(w, "bucketPowerVsNumberOfBeamletsToolStripMenuItem_Click");
+                Ui.Propagate(w);
+                Ui.Call(w, "button_Param_Study_Click_1");
+            }
+            double[] pib = Row(w, 0);
+            Assert.Equal(41, pib.Length);
+            foreach (int n in new[] { 1, 3, 7, 19, 37 }) Assert.True(pib[n] > 0);
+        });
+    }
+
+    [Fact]
+    public void InstantaneousPibVsSampleNeedsTurbulenceThenSamplesIt()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (var a = new Answers(Cn2("1E-15")))
+            {
+                Ui.Call(w, "instantaneousPIBVsSampleToolStripMenuItem_Click");
+                Ui.Call(w, "button_Propagate_Click_1");
+                Assert.Equal("You need to set the turbulence level first.", a.Messages.Last());
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                Ui.Propagate(w);
+            }
+            Assert.Equal(21, Row(w, 0).Distinct().Count());
+        });
+    }
+
+    /// <summary>
+    /// Set # of Data Points, Turn ON Image Save with a base file name, then Turn OFF.
+    /// </summary>
+    [Fact]
+    public void DataPointsAndFramesWrittenWhileAStudyRuns()
+    {
+        string frames = Temp("frame");
+        Ui.Run(w =>
+        {
+            License(w);
+            using (new Answers(Ui.Done<StudyDataPoints>(d => d.radioButton_51.Checked = true), Ui.File(frames), EnableStudy("0.2")))
+            {
+                Ui.Call(w, "parametricStudyDataPointsToolStripMenuItem_Click");
+                Ui.Call(w, "turnONImageSaveToolStripMenuItem_Click");
+                Ui.Call(w, "chooseBaseFilenameForFramesToolStripMenuItem_Click_1");
+                Ui.Call(w, "bQVsPitchToolStripMenuItem_Click");
+                Ui.Propagate(w);
+            }
+            Assert.Equal(51, Row(w, 0).Length);
+            Assert.Equal(51, Directory.GetFiles(Path.GetDirectoryName(frames), "frame*.bmp").Length);
+            Ui.Call(w, "turnOffAnyStudyThatMayBeOnToolStripMenuItem_Click");
+            Assert.Equal("None", Ui.Text(w, "label_Param_Study"));
+        });
+    }
+
+    /// <summary>
+    /// M^2 is swept from 1 to the maximum: with a maximum of 1 every point is the same.
+    /// </summary>
+    [Fact]
+    public void BeamletBqStudySweepsFromOneToTheMaximum()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (new Answers(EnableStudy("1")))
+            {
+                Ui.Call(w, "bQVsSubaperturePhaseNoiseToolStripMenuItem_Click");
+                Ui.Propagate(w);
+            }
+            Assert.Single(Row(w, 0).Distinct());
+        });
+    }
+
+    /// <summary>
+    /// A study is refused for a solution type that cannot run it.
+    /// </summary>
+    [Fact]
+    public void StudyRefusedForASolutionTypeThatCannotRunIt()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (var a = new Answers())
+            {
+                Ui.Get<RadioButton>(w, "radioButton_Fraunhofer").Checked = true;
+                Ui.Call(w, "bQVsTurbulenceToolStripMenuItem_Click");
+                Assert.Equal("You may not use this study with the currently-selected solution type.", a.Messages.Single());
+            }
+            Assert.Equal("None", Ui.Get<string>(w, "ParametricStudyType"));
+        });
+    }
+}
