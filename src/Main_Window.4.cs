@@ -957,7 +957,7 @@ namespace WindowsFormsApplication1
                             AllowTurbulenceToVary = false;
                         }
 
-                        else if ((Form1.radioButton_table.Checked) && MM.IsZero(ref TurbVsAlt)) // i.e., no array exists
+                        else if ((Form1.radioButton_table.Checked) && MM.IsZero(ref Form1.turbVsAlt)) // i.e., no array exists
                         {
                             MessageBox.Show("The turbulence table does not exist. Please return to the turbulence versus altitude window and choose a turbulence table file.", Warning);
                             AllowTurbulenceToVary = false;

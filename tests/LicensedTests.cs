@@ -216,3 +216,143 @@ public class LicensedTests
         });
     }
 }
+
+[Collection("ui")]
+public class LicensedTests2
+{
+    static void License(Main_Window w)
+    {
+        Ui.Set(w, "Registered", true);
+        foreach (string item in new[] { "useRandomInputsToolStripMenuItem", "parametricStudiesToolStripMenuItem1", "varyCn2WithAltitudeToolStripMenuItem", "freezeTurbulenceToolStripMenuItem" })
+            Ui.Get<ToolStripMenuItem>(w, item).Enabled = true;
+        Ui.Get<ToolStripMenuItem>(w, "purchaseLicenseToolStripMenuItem").Visible = false;
+    }
+
+    /// <summary>
+    /// Turbulence that varies with altitude, by the Hufnagel-Valley model and then by a table
+    /// read from a file: each changes the turbulence strength the BPM propagation uses.
+    /// </summary>
+    [Fact]
+    public void TurbulenceVariesWithAltitudeByModelAndByTable()
+    {
+        string table = Path.Combine(Path.GetTempPath(), "beam-tests", "table.txt");
+        Directory.CreateDirectory(Path.GetDirectoryName(table));
+        File.WriteAllText(table, "0 1E-14\n500, 1E-15\n\n1000\t1E-17\n");
+        Ui.Run(w =>
+        {
+            License(w);
+            var fried = new List<string>();
+            using (new Answers(Ui.Done<Propagate>(d => d.textBox_Cn2.Text = "1E-15"),
+                Ui.Done<Turbulence>(d => { d.radioButton_Yes_Turb_Vary.Checked = true; d.radioButton_HV.Checked = true; }),
+                Ui.Done<Turbulence>(d => Ui.Get<Button>(d, "button_Table").PerformClick()), Ui.File(table)))
+            {
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                fried.Add(Ui.Text(w, "label_Fried"));
+                Ui.Call(w, "varyCn2WithAltitudeToolStripMenuItem_Click_1");
+                Assert.Equal("Cn^2 varies with altitude (Hufnagel-Valley)", Ui.Text(w, "label_Cn2_title"));
+                fried.Add(Ui.Text(w, "label_Fried"));
+                Ui.Call(w, "varyCn2WithAltitudeToolStripMenuItem_Click_1");
+                Assert.Equal("Cn^2 varies with altitude (from table)", Ui.Text(w, "label_Cn2_title"));
+                fried.Add(Ui.Text(w, "label_Fried"));
+                Ui.Propagate(w);
+            }
+            Assert.Equal(3, fried.Distinct().Count());
+            Assert.Equal(1E-15, Ui.Get<double[,]>(w, "TurbVsAlt")[1, 1]);
+            Assert.NotEqual("", Ui.Text(w, "label_Output_Power"));
+        });
+    }
+
+    [Fact]
+    public void FrozenTurbulenceIsReusedUntilUnfrozen()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            var outputs = new List<double[,]>();
+            using (new Answers(Ui.Done<Propagate>(d => d.textBox_Cn2.Text = "1E-15")))
+            {
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                Ui.Call(w, "freezeTurbulenceToolStripMenuItem_Click");
+                Assert.True(Ui.Get<Label>(w, "label_Frozen_Turb").Visible);
+                for (int i = 0; i < 2; i++)
+                {
+                    Ui.Propagate(w);
+                    outputs.Add((double[,])Ui.Get<double[,]>(w, "OutXYIntensity").Clone());
+                }
+                Ui.Call(w, "freezeTurbulenceToolStripMenuItem_Click");
+                Ui.Propagate(w);
+                outputs.Add(Ui.Get<double[,]>(w, "OutXYIntensity"));
+            }
+            Assert.Equal(outputs[0], outputs[1]);
+            Assert.NotEqual(outputs[1], outputs[2]);
+        });
+    }
+
+    /// <summary>
+    /// Target-in-the-loop control: Yes, Start, Pause, Continue to the chosen number of
+    /// iterations with the power in the bucket never falling, View Phase and its saved file,
+    /// Reset Count and Full Reset.
+    /// </summary>
+    [Fact]
+    public void TargetInTheLoopPhaseControl()
+    {
+        string phases = Path.Combine(Path.GetTempPath(), "beam-tests", "phases.txt");
+        Directory.CreateDirectory(Path.GetDirectoryName(phases));
+        File.Delete(phases);
+        Ui.Run(w =>
+        {
+            License(w);
+            Button pause = Ui.Get<Button>(w, "button_Pause");
+            using (new Answers(Ui.Done<PhaseView>(d => Ui.Get<Button>(d, "button_SavePhase").PerformClick()), Ui.File(phases)))
+            {
+                Ui.Propagate(w);
+                double start = double.Parse(Ui.Text(w, "label_PIB_Calculated"));
+                Ui.Get<RadioButton>(w, "radioButton_SPGD_Yes").Checked = true;
+                Ui.Get<NumericUpDown>(w, "numericUpDown_SPGD_Iterations").Value = 8;
+                Assert.Equal("Start", pause.Text);
+                Ui.Call(w, "button_Pause_Click_1");
+                Ui.WaitFor(() => Ui.Get<int>(w, "SPGD_Counts") >= 2);
+                Ui.Call(w, "button_Pause_Click_1");
+                Assert.Equal("Continue", pause.Text);
+                int paused = Ui.Get<int>(w, "SPGD_Counts");
+                for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.Equal(paused, Ui.Get<int>(w, "SPGD_Counts"));
+                Ui.Call(w, "button_Pause_Click_1");
+                Ui.WaitFor(() => pause.Text == "Restart");
+                Assert.Equal(8, Ui.Get<int>(w, "SPGD_Counts"));
+                Assert.True(Ui.Get<double>(w, "LastPercentPowerInBucket") / 100 >= start);
+
+                Ui.Call(w, "button_Phase_Distribution_Click_1");
+                Ui.Call(w, "button_Reset_Click_1");
+                Assert.Equal("0", Ui.Text(w, "label_SPGD_Prop_Count"));
+                Ui.Call(w, "button_Reset_Turb_Click_1");
+                Assert.Equal("Restart", pause.Text);
+            }
+            string[] lines = File.ReadAllLines(phases);
+            Assert.StartsWith("Subaperture #, Piston", lines[0]);
+            Assert.Equal(4, lines.Length);
+        });
+    }
+
+    /// <summary>
+    /// Without a licence the advanced items stay disabled, SPGD Yes is refused with its message
+    /// and Purchase License stays visible.
+    /// </summary>
+    [Fact]
+    public void UnlicensedUserIsKeptFromTheLicensedJobs()
+    {
+        Ui.Run(w =>
+        {
+            using (var a = new Answers())
+            {
+                Ui.Get<RadioButton>(w, "radioButton_SPGD_Yes").Checked = true;
+                Assert.Equal("I'm sorry but you must be a licensed user to do this.", a.Messages.Single());
+            }
+            Assert.False(Ui.Get<bool>(w, "SPGD"));
+            Ui.Call(w, "AdvOptToolStripMenuItem_DropDownOpened");
+            foreach (string item in new[] { "useRandomInputsToolStripMenuItem", "parametricStudiesToolStripMenuItem1", "varyCn2WithAltitudeToolStripMenuItem", "freezeTurbulenceToolStripMenuItem" })
+                Assert.False(Ui.Get<ToolStripMenuItem>(w, item).Enabled);
+            Assert.True(Ui.Get<ToolStripMenuItem>(w, "purchaseLicenseToolStripMenuItem").Available);
+        });
+    }
+}

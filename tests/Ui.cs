@@ -16,32 +16,53 @@ static class Ui
 {
     const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+    static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
     /// <summary>
-    /// Opens the main window on a thread of its own, runs the test body against it, then closes
-    /// it without the quit question.
+    /// One thread runs every window of every test, as one program would.
+    /// </summary>
+    static Ui()
+    {
+        // There is no sound card here. The program ends each run with a system sound, and ALSA,
+        // with no default device, keeps thread-pool threads waiting, which starves the FFT tasks
+        // of later runs; a null default device takes the sound instead.
+        string alsa = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beam-tests-asound.conf");
+        System.IO.File.WriteAllText(alsa, "pcm.!default { type null }\n");
+        Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
+        var thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    /// <summary>
+    /// Opens the main window on the window thread, runs the test body against it, then closes it
+    /// without the quit question.
     /// </summary>
     public static void Run(Action<Main_Window> body)
     {
         Exception error = null;
-        var thread = new Thread(() =>
+        using (var done = new ManualResetEventSlim())
         {
-            Main_Window window = null;
-            try
+            work.Add(() =>
             {
-                window = new Main_Window();
-                window.Show();
-                Application.DoEvents();
-                body(window);
-            }
-            catch (Exception e) { error = e; }
-            finally
-            {
-                if (window != null) window.Dispose();
-            }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+                Main_Window window = null;
+                try
+                {
+                    window = new Main_Window();
+                    window.Show();
+                    Application.DoEvents();
+                    body(window);
+                }
+                catch (Exception e) { error = e; }
+                finally
+                {
+                    if (window != null) window.Dispose();
+                    done.Set();
+                }
+            });
+            done.Wait();
+        }
         if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
     }
 
@@ -142,35 +163,30 @@ sealed class Answers : IDisposable
     }
 
     /// <summary>
-    /// The timer keeps running while an answer runs, so a dialog that the answer opens (a file
-    /// dialog behind a dialog's button) is answered in turn; each form is answered once.
+    /// Each form is answered once, from the message loop after the tick returns, so that a
+    /// dialog the answer opens (a file dialog behind a dialog's button) is answered in turn.
     /// </summary>
     void Tick(object sender, EventArgs e)
     {
         Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
         if (form == null) return;
         answered.Add(form);
-        try
+        Action<Form> answer;
+        if (form.GetType().Name == "MessageBoxForm")
+            answer = f => { Messages.Add(Ui.Get<string>(f, "msgbox_text")); f.DialogResult = MessageResult; };
+        else if (answers.Count > 0)
+            answer = answers.Dequeue();
+        else
+            answer = f => { throw new InvalidOperationException("no answer for " + f.Text); };
+        form.BeginInvoke((Action)(() =>
         {
-            if (form.GetType().Name == "MessageBoxForm")
+            try { answer(form); }
+            catch (Exception ex)
             {
-                Messages.Add(Ui.Get<string>(form, "msgbox_text"));
-                form.DialogResult = MessageResult;
+                errors.Add(ex);
+                form.DialogResult = DialogResult.Cancel;
             }
-            else if (answers.Count == 0)
-            {
-                throw new InvalidOperationException("no answer for " + form.Text);
-            }
-            else
-            {
-                answers.Dequeue()(form);
-            }
-        }
-        catch (Exception ex)
-        {
-            errors.Add(ex);
-            form.DialogResult = DialogResult.Cancel;
-        }
+        }));
     }
 
     public void Dispose()
