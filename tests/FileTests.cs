@@ -11,18 +11,10 @@ using Xunit;
 [Collection("ui")]
 public class FileTests
 {
-    static string Temp(string name)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
-        Directory.CreateDirectory(dir);
-        foreach (string f in Directory.GetFiles(dir, Path.GetFileNameWithoutExtension(name) + "*")) File.Delete(f);
-        return Path.Combine(dir, name);
-    }
-
     [Fact]
     public void SaveProjectThenOpenProjectGivesBackTheSettingsAndImages()
     {
-        string project = Temp("project.txt");
+        string project = Ui.TempFile("project.txt");
         Ui.Run(w =>
         {
             double[,] saved;
@@ -47,7 +39,7 @@ public class FileTests
     [Fact]
     public void ExportedOutputFieldImportsAsTheSource()
     {
-        string field = Temp("field.txt");
+        string field = Ui.TempFile("field.txt");
         Ui.Run(w =>
         {
             Meta.Numerics.Complex[,] exported;
@@ -71,7 +63,7 @@ public class FileTests
     [Fact]
     public void SaveImagesWritesTheThreeImages()
     {
-        string images = Temp("images");
+        string images = Ui.TempFile("images");
         Ui.Run(w =>
         {
             using (new Answers(Ui.File(images))) Ui.Call(w, "Save_Images_ToolStripMenuItem_Click");
@@ -89,7 +81,7 @@ public class FileTests
     [InlineData("imageBox3")]
     public void DoubleClickingAnImageSavesThatImage(string box)
     {
-        string path = Temp(box + ".png");
+        string path = Ui.TempFile(box + ".png");
         Ui.Run(w =>
         {
             using (new Answers(Ui.File(path)))
@@ -195,9 +187,7 @@ public class RefusalTests
     [Fact]
     public void FilesOfTheWrongKindAreRefused()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
-        Directory.CreateDirectory(dir);
-        string notAField = Path.Combine(dir, "notafield.txt"), notAProject = Path.Combine(dir, "notaproject.txt");
+        string notAField = Ui.TempFile("notafield.txt"), notAProject = Ui.TempFile("notaproject.txt");
         File.WriteAllText(notAField, "Title: something else\n");
         File.WriteAllText(notAProject, "Output Field File\n");
         Ui.Run(w =>

@@ -10,13 +10,6 @@ using Xunit;
 [Collection("ui")]
 public class JobTests
 {
-    static string Temp(string name)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
-        Directory.CreateDirectory(dir);
-        return Path.Combine(dir, name);
-    }
-
     [Fact]
     public void StartShowsSourceTurbulenceAndLabels()
     {

@@ -22,14 +22,6 @@ public class LicensedTests
         Ui.Get<ToolStripMenuItem>(w, "purchaseLicenseToolStripMenuItem").Visible = false;
     }
 
-    static string Temp(string name)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
-        Directory.CreateDirectory(dir);
-        foreach (string f in Directory.GetFiles(dir, name + "*")) File.Delete(f);
-        return Path.Combine(dir, name);
-    }
-
     static double[] Row(Main_Window w, int row)
     {
         double[,] data = Ui.Get<double[,]>(w, "ParamStudyData");
@@ -160,7 +152,7 @@ public class LicensedTests
     [Fact]
     public void DataPointsAndFramesWrittenWhileAStudyRuns()
     {
-        string frames = Temp("frame");
+        string frames = Ui.TempFile("frame");
         Ui.Run(w =>
         {
             License(w);
@@ -215,18 +207,6 @@ public class LicensedTests
             Assert.Equal("None", Ui.Get<string>(w, "ParametricStudyType"));
         });
     }
-}
-
-[Collection("ui")]
-public class LicensedTests2
-{
-    static void License(Main_Window w)
-    {
-        Ui.Set(w, "Registered", true);
-        foreach (string item in new[] { "useRandomInputsToolStripMenuItem", "parametricStudiesToolStripMenuItem1", "varyCn2WithAltitudeToolStripMenuItem", "freezeTurbulenceToolStripMenuItem" })
-            Ui.Get<ToolStripMenuItem>(w, item).Enabled = true;
-        Ui.Get<ToolStripMenuItem>(w, "purchaseLicenseToolStripMenuItem").Visible = false;
-    }
 
     /// <summary>
     /// Turbulence that varies with altitude, by the Hufnagel-Valley model and then by a table
@@ -235,8 +215,7 @@ public class LicensedTests2
     [Fact]
     public void TurbulenceVariesWithAltitudeByModelAndByTable()
     {
-        string table = Path.Combine(Path.GetTempPath(), "beam-tests", "table.txt");
-        Directory.CreateDirectory(Path.GetDirectoryName(table));
+        string table = Ui.TempFile("table.txt");
         File.WriteAllText(table, "0 1E-14\n500, 1E-15\n\n1000\t1E-17\n");
         Ui.Run(w =>
         {
@@ -296,9 +275,7 @@ public class LicensedTests2
     [Fact]
     public void TargetInTheLoopPhaseControl()
     {
-        string phases = Path.Combine(Path.GetTempPath(), "beam-tests", "phases.txt");
-        Directory.CreateDirectory(Path.GetDirectoryName(phases));
-        File.Delete(phases);
+        string phases = Ui.TempFile("phases.txt");
         Ui.Run(w =>
         {
             License(w);

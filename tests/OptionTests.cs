@@ -12,15 +12,6 @@ using Xunit;
 [Collection("ui")]
 public class OptionTests
 {
-    static string Temp(string name)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "beam-tests");
-        Directory.CreateDirectory(dir);
-        string path = Path.Combine(dir, name);
-        if (File.Exists(path)) File.Delete(path);
-        return path;
-    }
-
     [Fact]
     public void ChooseTargetBucketSize()
     {

@@ -97,6 +97,18 @@ static class Ui
         }
     }
 
+    /// <summary>
+    /// A path in the tests' scratch folder, with any earlier files of that name (and its
+    /// numbered or suffixed variants) removed.
+    /// </summary>
+    public static string TempFile(string name)
+    {
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beam-tests");
+        System.IO.Directory.CreateDirectory(dir);
+        foreach (string f in System.IO.Directory.GetFiles(dir, System.IO.Path.GetFileNameWithoutExtension(name) + "*")) System.IO.File.Delete(f);
+        return System.IO.Path.Combine(dir, name);
+    }
+
     public static T Get<T>(object target, string field)
     {
         return (T)target.GetType().GetField(field, Any).GetValue(target);
