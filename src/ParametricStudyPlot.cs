@@ -39,9 +39,9 @@ namespace WindowsFormsApplication1
             DI.drawPlot(peak, points, 60, 10, 400, 200, 1, Color.Red, ref image, MM.Max(ref peak), 0, xAxisMax, xAxisMin, false, true);
             pictureBox_PeakI.Image = image;
             label_Study.Text = parametricStudyType + ", against " + xAxisUnits;
-            label_Bucket.Text = string.Format("{0} bucket {1:0.000E0} m x {2:0.000E0} m", manSpotSize ? "Manual" : "Expected-spot", bucket[0], bucket[1]);
-            label_Power.Text = string.Format("Reference power {0:0.000E0} W, power per beamlet {1:0.000E0} W, subaperture radius {2:0.000E0} m",
-                pib, powerPerBeamlet, subapertureRadius);
+            label_Bucket.Text = string.Format("{0} bucket {1:0.000E0} m x {2:0.000E0} m, subaperture radius {3:0.000E0} m",
+                manSpotSize ? "Manual" : "Expected-spot", bucket[0], bucket[1], subapertureRadius);
+            label_Power.Text = string.Format("Reference power {0:0.000E0} W, power per beamlet {1:0.000E0} W", pib, powerPerBeamlet);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace WindowsFormsApplication1
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.button_Done;
-            this.ClientSize = new System.Drawing.Size(530, 701);
+            this.ClientSize = new System.Drawing.Size(620, 701);
             this.Controls.Add(this.button_Done);
             this.Controls.Add(this.pictureBox_PeakI);
             this.Controls.Add(this.label_PeakI);
