@@ -21,7 +21,6 @@ namespace WindowsFormsApplication1
         /// </summary>
         public static Complex Pow(Complex z, double exponent)
         {
-            if (z.Re == 0.0 && z.Im == 0.0) return 0.0;
             double m = Math.Pow(Magnitude(z), exponent);
             double a = Math.Atan2(z.Im, z.Re) * exponent;
             return new Complex(m * Math.Cos(a), m * Math.Sin(a));
