@@ -8,10 +8,10 @@ namespace WindowsFormsApplication1
     public class Initial_Values : Form
     {
         /// <summary>
-        /// Shows the current values. The target window radius is shown as it stands; the main
-        /// window sets the target grid from it and the source window. The imported-field flag is
-        /// taken as the main window passes it; the main window itself handles an imported field
-        /// after OK.
+        /// Shows the current values. The target window radius is shown as it stands and follows
+        /// the source window as the user types it; the main window sets the target grid from the
+        /// two. The imported-field flag is taken as the main window passes it; the main window
+        /// itself handles an imported field after OK.
         /// </summary>
         public Initial_Values(double wavelength, double max_Radius, double max_RadiusAtTarget, double impedance, double power, double airLoss, bool usingImportedField)
         {
@@ -22,6 +22,7 @@ namespace WindowsFormsApplication1
             textBox_impedance.Text = impedance.ToString();
             textBox_Power.Text = power.ToString();
             textBox_Air_Loss.Text = airLoss.ToString();
+            textBox_r_max.TextChanged += (sender, e) => { double r; if (double.TryParse(textBox_r_max.Text, out r)) label_WindowAtTarget.Text = textBox_r_max.Text; };
         }
 
         /// <summary>
@@ -141,7 +142,7 @@ namespace WindowsFormsApplication1
             this.label6.Location = new System.Drawing.Point(12, 185);
             this.label6.Name = "label6";
             this.label6.TabIndex = 10;
-            this.label6.Text = "Air loss (dB/km):";
+            this.label6.Text = "Air loss (1/m):";
             // 
             // textBox_Air_Loss
             // 

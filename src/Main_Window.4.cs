@@ -1001,6 +1001,7 @@ namespace WindowsFormsApplication1
                         Nz = Convert.ToInt32(Z / Delta_z);
                     }
 
+                    NeedNewTurbulence = true;
                     button_Propagate.Enabled = false;
                     button_PIB_Curve.Enabled = false;
 

@@ -882,7 +882,7 @@ namespace WindowsFormsApplication1
 
                 for (int i = 0; i <= steps; i++)
                 {
-                    distance = i * stepLength;
+                    distance = (double)i / steps * L;
                     h = sourceAlt + deltaAlt * i;
 
                     if (TurbModel == "H-V 57")

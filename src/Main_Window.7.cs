@@ -28,7 +28,7 @@ namespace WindowsFormsApplication1 {
                 // this rectangle sum counts one extra slice of width deltaZ.
                 for (int it = 0; it <= nTert; it++)
                 {
-                    z = it * deltaZ;
+                    z = (double)it / nTert * L;
                     alt = sourceAlt + deltaAlt * it;
                     // A TurbModel other than the two named ones leaves cn2 at 0, so the result is
                     // 0.

@@ -13,7 +13,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Plots the output and input irradiance against radius, from 0 to the target window radius
-        /// on one scale, and the power in the bucket against bucket radius, PIBData[i] at i * Step
+        /// on one scale, and the power in the bucket against bucket diameter, PIBData[i] at i * Step
         /// * dr for i = 0..100. Each plot is drawn by DrawImage.drawPlot on a white bitmap: a 400 x
         /// 200 box at (60, 10), with the axis values that drawPlot prints.
         /// </summary>
@@ -85,7 +85,7 @@ namespace WindowsFormsApplication1
             this.label_PIB.Location = new System.Drawing.Point(12, 290);
             this.label_PIB.Name = "label_PIB";
             this.label_PIB.TabIndex = 1;
-            this.label_PIB.Text = "Power in the bucket (fraction) versus bucket radius (m)";
+            this.label_PIB.Text = "Power in the bucket (fraction) versus bucket diameter (m)";
             // 
             // pictureBox_PIB
             // 

@@ -23,12 +23,16 @@ public class JobTests
     }
 
     [Fact]
-    public void InitialValuesSetTheSourcePower()
+    public void InitialValuesSetTheSourcePowerAndWindow()
     {
         Ui.Run(w =>
         {
-            using (new Answers(Ui.Done<Initial_Values>(d => d.textBox_Power.Text = "2500")))
+            using (var a = new Answers(Ui.Done<Initial_Values>(d => { d.textBox_Power.Text = "2500"; d.textBox_r_max.Text = "0.5"; })))
+            {
                 Ui.Call(w, "step1ToolStripMenuItem_Click");
+                Assert.Empty(a.Messages);
+            }
+            Assert.Equal(0.5, Ui.Get<double>(w, "Max_RadiusAtTarget"));
             Assert.Equal("2.50E03", Ui.Text(w, "label_Input_Power"));
             double[,] intensity = Ui.Get<double[,]>(w, "InXYIntensity");
             Assert.Equal(2500, MM.PowerInBeam(ref intensity, Ui.Get<double>(w, "Delta")) / (2 * 377), 6);

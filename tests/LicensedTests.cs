@@ -222,7 +222,7 @@ public class LicensedTests
             License(w);
             var fried = new List<string>();
             using (new Answers(Ui.Done<Propagate>(d => d.textBox_Cn2.Text = "1E-15"),
-                Ui.Done<Turbulence>(d => { d.radioButton_Yes_Turb_Vary.Checked = true; d.radioButton_HV.Checked = true; }),
+                Ui.Done<Turbulence>(d => { d.radioButton_Yes_Turb_Vary.Checked = true; d.radioButton_HV.Checked = true; d.textBox_Source_Alt.Text = "100"; d.textBox_Target_Alt.Text = "3000"; }),
                 Ui.Done<Turbulence>(d => Ui.Get<Button>(d, "button_Table").PerformClick()), Ui.File(table)))
             {
                 Ui.Call(w, "step3ToolStripMenuItem_Click");
@@ -230,6 +230,10 @@ public class LicensedTests
                 Ui.Call(w, "varyCn2WithAltitudeToolStripMenuItem_Click_1");
                 Assert.Equal("Cn^2 varies with altitude (Hufnagel-Valley)", Ui.Text(w, "label_Cn2_title"));
                 fried.Add(Ui.Text(w, "label_Fried"));
+                foreach (double value in new[] { "label_Fried", "label_Rytov" }.Select(label => double.Parse(Ui.Text(w, label))))
+                    Assert.False(double.IsNaN(value) || double.IsInfinity(value));
+                double[,,] screens = (double[,,])Ui.Get<double[,,]>(w, "IndexDistributions").Clone();
+                Ui.Propagate(w, () => Assert.NotEqual(screens, Ui.Get<double[,,]>(w, "IndexDistributions")));
                 Ui.Call(w, "varyCn2WithAltitudeToolStripMenuItem_Click_1");
                 Assert.Equal("Cn^2 varies with altitude (from table)", Ui.Text(w, "label_Cn2_title"));
                 fried.Add(Ui.Text(w, "label_Fried"));

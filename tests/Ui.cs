@@ -77,11 +77,13 @@ static class Ui
     }
 
     /// <summary>
-    /// Clicks Propagate or Solve and pumps messages until the run is over and the button is back.
+    /// Clicks Propagate or Solve, calls started once the click has returned (before the run's
+    /// timers tick), and pumps messages until the run is over and the button is back.
     /// </summary>
-    public static void Propagate(Main_Window w)
+    public static void Propagate(Main_Window w, Action started = null)
     {
         Call(w, "button_Propagate_Click_1");
+        started?.Invoke();
         WaitFor(() => Get<Button>(w, "button_Propagate").Enabled && !Get<System.Windows.Forms.Timer>(w, "timer_Propagation").Enabled
             && !Get<System.Windows.Forms.Timer>(w, "timer_Phase_Plates").Enabled && !Get<System.Windows.Forms.Timer>(w, "timer_Done").Enabled);
     }
