@@ -6,8 +6,8 @@ using WindowsFormsApplication1;
 using Xunit;
 
 /// <summary>
-/// The bucket, Q, resolution and display options, the plot windows, the file jobs and the help
-/// menu, each run from the main window as Main creates it.
+/// The bucket, Q, resolution and display options and the plot windows, each run from the main
+/// window as Main creates it.
 /// </summary>
 [Collection("ui")]
 public class OptionTests
@@ -139,7 +139,7 @@ public class OptionTests
                 Assert.True(Ui.Get<Button>(w, "button_PIB_Curve").Enabled);
                 Ui.Call(w, "button_PIB_Curve_Click_1");
             }
-            // The curve starts at the bottom of the box (PIB 0 at radius 0) and ends at its top (1).
+            // The curve starts at the bottom of the box (PIB 0 at diameter 0) and ends at its top (1).
             Assert.Equal(Color.Blue.ToArgb(), pib.GetPixel(60, 210).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), pib.GetPixel(459, 10).ToArgb());
         });

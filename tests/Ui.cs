@@ -26,7 +26,7 @@ static class Ui
         // There is no sound card here. The program ends each run with a system sound, and ALSA,
         // with no default device, keeps thread-pool threads waiting, which starves the FFT tasks
         // of later runs; a null default device takes the sound instead.
-        string alsa = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beam-tests-asound.conf");
+        string alsa = TempFile("asound.conf");
         System.IO.File.WriteAllText(alsa, "pcm.!default { type null }\n");
         Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
         var thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
@@ -67,7 +67,8 @@ static class Ui
     }
 
     /// <summary>
-    /// Raises a handler as its control would, with (sender, EventArgs.Empty).
+    /// Raises a handler as its control would, with (sender, EventArgs.Empty), or with the given
+    /// arguments.
     /// </summary>
     public static void Call(object target, string handler, params object[] args)
     {
