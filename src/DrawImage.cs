@@ -13,21 +13,21 @@ namespace WindowsFormsApplication1
             // Max_Radius maps to 100 pixels.
             int DestinationSize = 201;
             bool DestinationIsBigger = false;
-            int ratio = 1;
+            double ratio = 1;
             if (DestinationSize > SourceSize)
             {
                 DestinationIsBigger = true;
-                // Integer division gives a whole-number step. For example, a 101-point source
-                // gives (200 / 100) = 2, so each source sample covers two output pixels (row = x /
-                // 2).
-                ratio = System.Convert.ToInt32((DestinationSize - 1) / (SourceSize - 1));
+                // The step need not be whole. For example, a 101-point source gives 200 / 100 =
+                // 2, so each source sample covers two output pixels (row = x / 2), and a
+                // 150-point source gives 200 / 149, so the last pixel still reads sample 149.
+                ratio = (double)(DestinationSize - 1) / (SourceSize - 1);
             }
             else
             {
                 // For example, a 401-point source gives 400 / 200 = 2, so every second source
-                // sample is read (row = x * 2). A source of exactly 201 gives ratio 1, a
-                // one-to-one copy.
-                ratio = System.Convert.ToInt32((SourceSize - 1) / (DestinationSize - 1));
+                // sample is read (row = x * 2), and a 301-point source gives 1.5. A source of
+                // exactly 201 gives ratio 1, a one-to-one copy.
+                ratio = (double)(SourceSize - 1) / (DestinationSize - 1);
             }
 
              Bitmap image = new Bitmap(DestinationSize, DestinationSize);
@@ -59,20 +59,20 @@ namespace WindowsFormsApplication1
             {
                 int row, column;
                 if (!DestinationIsBigger)
-                    row = x * ratio;
+                    row = (int)(x * ratio);
                 else
-                    row = x / ratio;
+                    row = (int)(x / ratio);
 
                 for (int y = 0; y < DestinationSize; y++)
                 {
 
                     if (!DestinationIsBigger)
-                        column = y * ratio;
+                        column = (int)(y * ratio);
                     else
-                        column = y / ratio;
+                        column = (int)(y / ratio);
 
-                    // A failing pixel shows its own message box and the loop goes on to the next
-                    // pixel, so one bad input can raise many boxes.
+                    // A failing pixel shows its message once and the image is returned as drawn so
+                    // far, without the bucket outline.
                     try
                     {
                         value = XYconvertedImage[row, column];
@@ -81,18 +81,18 @@ namespace WindowsFormsApplication1
                         // value.
                         if (Double.IsInfinity(value) || Double.IsNaN(value)) continue;
 
-                        // Imin maps to 0 and Imax maps to 1. The absolute value turns readings
-                        // below Imin into positive fractions instead of negative ones. If Imax
-                        // equals Imin, the division is by zero and the result falls to the clamp
-                        // below or to the NaN check.
-                        relativeValue = Math.Abs((value - Imin) / Imagebounds);
+                        // Imin maps to 0 and Imax maps to 1. Readings below Imin become 0, so they
+                        // stay dark and the stretch below never takes a square root of a negative
+                        // number. If Imax equals Imin, the division is by zero and the result
+                        // falls to the clamp below or to the lookup as NaN.
+                        relativeValue = Math.Max(0, (value - Imin) / Imagebounds);
 
                         // A square-root stretch lifts dim areas. For example, 0.25 becomes 0.5 and
                         // 0.01 becomes 0.1.
                         if (!Linear) relativeValue = Math.Sqrt(relativeValue);
 
-                        // Clamping keeps the lookup input in [0, 1], because the stretch and the
-                        // absolute value can push it past 1.
+                        // Clamping keeps the lookup input in [0, 1], because readings above Imax
+                        // push it past 1.
                         if (relativeValue > 1) relativeValue = 1;
                         else if (relativeValue < 0) relativeValue = 0;
 
@@ -119,6 +119,7 @@ namespace WindowsFormsApplication1
                     catch (Exception msg)
                     {
                         MessageBox.Show(msg.Message);
+                        return image;
                     }
                 }
             }
@@ -202,7 +203,7 @@ namespace WindowsFormsApplication1
 
                     // Ticks too close to the top or bottom are left out, so they don't overprint
                     // the Ymax and Ymin labels drawn above.
-                    if (YmarketcoOrd > y_origin + 7 && YmarketcoOrd < y_origin + 175)
+                    if (YmarketcoOrd > 7 && YmarketcoOrd < 175)
                     {
                         drawLine(x_origin, x_origin + 5, y_origin + YmarketcoOrd, y_origin + YmarketcoOrd, scale - 1, color, ref image);
 
@@ -330,10 +331,9 @@ namespace WindowsFormsApplication1
                         drawPoint(x, y, scale, color, ref image);
 
                     // A segment is drawn only if the previous point was inside the box. It runs
-                    // from the previous point to prevx + difx, which equals x when the whole-pixel
-                    // step is in use.
+                    // from the previous point to this one.
                     if (dataIndex > 0 && pnext!= false && connectDataPoints)
-                    { drawLine(prevx, prevx + difx, prevy, y, scale, color, ref image); }
+                    { drawLine(prevx, x, prevy, y, scale, color, ref image); }
                     pnext = true;
                 }
                 else
@@ -827,9 +827,7 @@ namespace WindowsFormsApplication1
             saver.ShowDialog();
             if (saver.FileName.Length > 0)
             {
-                  // No format is passed to Save, so the file format does not follow from the
-                  // chosen ".bmp" extension.
-                  imageBox.Save(saver.FileName);
+                  imageBox.Save(saver.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
             }
         }
 

@@ -142,7 +142,7 @@ namespace WindowsFormsApplication1
                         // beamlet 0 exists.
                         if (isCircularSubaperture(beamletType) == true) //circular 
                         {
-                            if (distance < subapertureRadius && distance >= obscurationRadius)
+                            if ((distance < subapertureRadius || noTruncation) && distance >= obscurationRadius)
                             {
                                 try
                                 {
@@ -159,7 +159,7 @@ namespace WindowsFormsApplication1
                             // Every point within the inscribed radius d·tan30° is treated as
                             // inside the hexagon; on the polar grid this is a disc test, not the
                             // hexagon test the Cartesian version uses.
-                            if (distance <= hexApertureWidth * Math.Tan(Math.PI / 6))
+                            if (distance <= hexApertureWidth * Math.Tan(Math.PI / 6) || noTruncation)
                             {
                                 try
                                 {
@@ -311,7 +311,7 @@ namespace WindowsFormsApplication1
                     {
                         if (isCircularSubaperture(beamletType) == true) //circular 
                         {
-                            if (distance < subapertureRadius && distance >= obscurationRadius)
+                            if ((distance < subapertureRadius || noTruncation) && distance >= obscurationRadius)
                             {
                                 try
                                 {
@@ -326,7 +326,7 @@ namespace WindowsFormsApplication1
                         }
                         else if (isHexSubaperture(beamletType) == true) //hex
                         {
-                            if (isInsideHexagonal(x, y, hexApertureWidth) == true)
+                            if (isInsideHexagonal(x, y, hexApertureWidth) == true || noTruncation)
                             {
                                 try
                                 {
@@ -775,13 +775,14 @@ namespace WindowsFormsApplication1
                         yc = N_reduced + Convert.ToInt32(N_reduced * yb / subapertureRadius);
                     }
 
-                    // Only negative indices are clamped. Indices above the map size are not, and
-                    // any resulting exception is caught below and shown, which leaves phase at
-                    // whatever value it had reached.
+                    // Indices are clamped to the map, because the corners of a hexagon lie
+                    // beyond half its width.
                     if (yc < 0)
                         yc = 0;
                     if (xc < 0)
                         xc = 0;
+                    xc = Math.Min(xc, StrehlPhaseNoise.GetLength(0) - 1);
+                    yc = Math.Min(yc, StrehlPhaseNoise.GetLength(1) - 1);
 
                     // The map is read as [x, y] and adds the same noise pattern to every beamlet,
                     // at the beamlet's local offset.
@@ -900,9 +901,9 @@ namespace WindowsFormsApplication1
         public int SubaperturesInRing(int Rings)
         {
             int SubaperturesInRing;
-            // Rings = 0 subtracts the count for -1, which is 3, so the result is -2 and not 1.
-            // Rings >= 1 gives 6*Rings.
-            SubaperturesInRing = NumberOfSubapertures(Rings, 0) - NumberOfSubapertures(Rings - 1, 0);
+            // Rings = 0 is the centre beamlet alone, because the count for -1 is the three-element
+            // array's 3. Rings >= 1 gives 6*Rings.
+            SubaperturesInRing = Rings == 0 ? 1 : NumberOfSubapertures(Rings, 0) - NumberOfSubapertures(Rings - 1, 0);
             return SubaperturesInRing;
         }
 

@@ -2438,14 +2438,15 @@ public static Complex[] DivEbyE(Complex[] Vector1, double[] Vector2)
             int row = matrix1.GetLength(0);
             int col = matrix1.GetLength(1);
 
-            Complex[] rowVector = new Complex[row];
-            Complex[] colVector = new Complex[col];
+            // A row holds col values and a column holds row values.
+            Complex[] rowVector = new Complex[col];
+            Complex[] colVector = new Complex[row];
 
-            Complex[] xferVector = new Complex[row];
-            Complex[] xferVector2 = new Complex[col];
+            Complex[] xferVector = new Complex[col];
+            Complex[] xferVector2 = new Complex[row];
 
-            FourierTransformer fft = new FourierTransformer(row);
-            FourierTransformer fft2 = new FourierTransformer(col);
+            FourierTransformer fft = new FourierTransformer(col);
+            FourierTransformer fft2 = new FourierTransformer(row);
 
             for (int i = 0; i < row; i++)
             {
@@ -2474,26 +2475,27 @@ public static Complex[] DivEbyE(Complex[] Vector1, double[] Vector2)
             int row = matrix1.GetLength(0);
             int col = matrix1.GetLength(1);
 
-            Complex[] rowVector = new Complex[row];
-            Complex[] colVector = new Complex[col];
+            // A row holds col values and a column holds row values.
+            Complex[] rowVector = new Complex[col];
+            Complex[] colVector = new Complex[row];
 
-            Complex[] xferVector = new Complex[row];
-            Complex[] xferVector2 = new Complex[col];
+            Complex[] xferVector = new Complex[col];
+            Complex[] xferVector2 = new Complex[row];
 
-            FourierTransformer fft = new FourierTransformer(row);
-            FourierTransformer fft2 = new FourierTransformer(col);
+            FourierTransformer fft = new FourierTransformer(col);
+            FourierTransformer fft2 = new FourierTransformer(row);
 
             for (int i = 0; i < col; i++)
             {
                 ColumnOf(ref matrix1, ref colVector, i);
-                xferVector2 = fft2.Transform(colVector);
+                xferVector2 = fft2.InverseTransform(colVector);
                 InsertColumn(ref matrix1, ref xferVector2, i);
             }
 
             for (int i = 0; i < row; i++)
             {
                 RowOf(ref matrix1, ref rowVector, i);
-                xferVector = fft.Transform(rowVector);
+                xferVector = fft.InverseTransform(rowVector);
                 InsertRow(ref matrix1, ref xferVector, i);
             }
             return matrix1;

@@ -922,6 +922,7 @@ namespace WindowsFormsApplication1
             if (display.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
             }
+            display.Dispose();
         }
         private void button_PIB_Curve_Click_1(object sender, EventArgs e)
         {

@@ -472,14 +472,15 @@ namespace WindowsFormsApplication1
         }//resolutionToolStripMenuItem_Click
 
         /// <summary>
-        /// Steps the resolution down until both radial lengths are at most 401, then up until both
-        /// are at least 51, and finally refreshes the resolution name from the lengths.
+        /// Steps the resolution down until both radial lengths are at most 401 or Low is reached,
+        /// then up until both are at least 51, and finally refreshes the resolution name from the
+        /// lengths.
         /// </summary>
         private void testAndResetResolution()
         {
             bool Problem = false;
             //test that selected resolution is not too high or too low for your settings
-            while (RadialVectorLen > VeryHighRadDim || RadialVectorLenAtTarget > VeryHighRadDim)
+            while ((RadialVectorLen > VeryHighRadDim || RadialVectorLenAtTarget > VeryHighRadDim) && Resolution != Low_Res)
             {
                 decreaseResolutionByOneStep();
                 setRadialDimensions(Resolution);

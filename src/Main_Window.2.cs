@@ -663,6 +663,9 @@ namespace WindowsFormsApplication1
                 }
                 catch (FormatException Except)
                 {
+                    // Text that is not a number leaves every value as it was.
+                    Wavelength = old_Wavelength; Max_Radius = old_Max_Radius; Max_RadiusAtTarget = old_Max_RadiusAtTarget;
+                    Impedance = old_Impedance; Power = old_Power; AirLoss = old_AirLoss;
                     MessageBox.Show(Except.Message);
                 }
                 catch (Exception Ex)

@@ -642,6 +642,7 @@ namespace WindowsFormsApplication1
                     else // Set study back to off.
                     {
                         ParametricStudyType = "None"; button_Param_Study.Enabled = false;
+                        parametricStudyDataPointsToolStripMenuItem.Enabled = true;
                     }
 
                     clearOutput();
@@ -906,6 +907,7 @@ namespace WindowsFormsApplication1
             {
                 ParametricStudyType = "None";
                 turnOffAnyStudyThatMayBeOnToolStripMenuItem.Text = "Not Applicable";
+                parametricStudyDataPointsToolStripMenuItem.Enabled = true;
             }
 
             displayTextOnMainWindow();

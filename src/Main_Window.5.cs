@@ -168,7 +168,7 @@ namespace WindowsFormsApplication1
                                 // read the output intensity
                                 if (File.Exists(fileName + ".ogz"))
                                 {
-                                    Stream theFile = File.Open(fileName + ".ogz", FileMode.Open);
+                                    Stream theFile = File.OpenRead(fileName + ".ogz");
                                     for (int i = 0; i < 2 * RadialVectorLenAtTarget - 1; i++)
                                         for (int j = 0; j < 2 * RadialVectorLenAtTarget - 1; j++)
                                         {
@@ -180,7 +180,7 @@ namespace WindowsFormsApplication1
                                 // read the initial field
                                 if (File.Exists(fileName + ".igz"))
                                 {
-                                    Stream theFile = File.Open(fileName + ".igz", FileMode.Open);
+                                    Stream theFile = File.OpenRead(fileName + ".igz");
                                     for (int i = 0; i < 2 * RadialVectorLen - 1; i++)
                                         for (int j = 0; j < 2 * RadialVectorLen - 1; j++)
                                         {
@@ -197,7 +197,7 @@ namespace WindowsFormsApplication1
                                     ParamStudyData = new double[2, ParamStudyDataPoints];
                                     if (File.Exists(fileName + ".pgs"))
                                     {
-                                        Stream theFile = File.Open(fileName + ".pgs", FileMode.Open);
+                                        Stream theFile = File.OpenRead(fileName + ".pgs");
                                         for (int i = 0; i < 2; i++)
                                         {
                                             for (int k = 0; k < ParamStudyDataPoints; k++)
@@ -209,7 +209,7 @@ namespace WindowsFormsApplication1
                                     }
                                     else if (File.Exists(fileName + ".pgz"))
                                     {
-                                        Stream theFile = File.Open(fileName + ".pgz", FileMode.Open);
+                                        Stream theFile = File.OpenRead(fileName + ".pgz");
                                         for (int k = 0; k < ParamStudyDataPoints; k++)
                                         {
                                             ParamStudyData[0, k] = (double)formatter.Deserialize(theFile);
@@ -221,7 +221,7 @@ namespace WindowsFormsApplication1
                                 // read data for turbulence table if needed
                                 if (File.Exists(fileName + ".tur") && AllowTurbulenceToVary)
                                 {
-                                    Stream theFile = File.Open(fileName + ".tur", FileMode.Open);
+                                    Stream theFile = File.OpenRead(fileName + ".tur");
                                     for (int k = 0; k < TurbTableLength; k++)
                                     {
                                         TurbVsAlt[k, 0] = (double)formatter.Deserialize(theFile);
@@ -239,7 +239,7 @@ namespace WindowsFormsApplication1
                                 {
                                     if (File.Exists(fileName + ".ptt"))
                                     {
-                                        Stream theFile = File.Open(fileName + ".ptt", FileMode.Open);
+                                        Stream theFile = File.OpenRead(fileName + ".ptt");
                                         int atuators = N;
                                         if (PistonActuators > 0) atuators = PistonActuators;
                                         for (int k = 0; k < atuators; k++)
@@ -255,7 +255,7 @@ namespace WindowsFormsApplication1
                                 // read coefficient 1
                                 if (File.Exists(fileName + ".cf1") && (Cn2 > 0.0))
                                 {
-                                    Stream theFile = File.Open(fileName + ".cf1", FileMode.Open);
+                                    Stream theFile = File.OpenRead(fileName + ".cf1");
                                     for (int i = 0; i < largestRV; i++)
                                         for (int j = 0; j < 11; j++)
                                         {
@@ -269,7 +269,7 @@ namespace WindowsFormsApplication1
                                 // read coefficient 2
                                 if (File.Exists(fileName + ".cf2") && (Cn2 > 0.0))
                                 {
-                                    Stream theFile = File.Open(fileName + ".cf2", FileMode.Open);
+                                    Stream theFile = File.OpenRead(fileName + ".cf2");
                                     for (int i = 0; i < largestRV; i++)
                                         for (int j = 0; j < 2 * Q + 1; j++)
                                             for (int k = 0; k < 11; k++)
@@ -285,7 +285,7 @@ namespace WindowsFormsApplication1
                                 // read index distributions
                                 if (File.Exists(fileName + ".ndx") && (Cn2 > 0.0))
                                 {
-                                    Stream theFile = File.Open(fileName + ".ndx", FileMode.Open);
+                                    Stream theFile = File.OpenRead(fileName + ".ndx");
                                     for (int i = 0; i < 2 * largestRV - 1; i++)
                                         for (int j = 0; j < 2 * largestRV - 1; j++)
                                             for (int k = 0; k < 11; k++)
@@ -565,9 +565,9 @@ namespace WindowsFormsApplication1
             SaveImageFiles.ShowDialog();
             if (SaveImageFiles.FileName.Length > 0)
             {
-                imageBox2.Image.Save(SaveImageFiles.FileName + "_Index.bmp");
-                imageBox1.Image.Save(SaveImageFiles.FileName + "_Input.bmp");
-                imageBox3.Image.Save(SaveImageFiles.FileName + "_Output.bmp");
+                imageBox2.Image.Save(SaveImageFiles.FileName + "_Index.bmp", ImageFormat.Bmp);
+                imageBox1.Image.Save(SaveImageFiles.FileName + "_Input.bmp", ImageFormat.Bmp);
+                imageBox3.Image.Save(SaveImageFiles.FileName + "_Output.bmp", ImageFormat.Bmp);
             }
             button_Propagate.Enabled = true;
         }

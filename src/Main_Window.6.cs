@@ -326,20 +326,15 @@ namespace WindowsFormsApplication1
                     double[] subapertureDivergence = new double[2];
                     if (BeamletType == FlatTopRectangular)
                     {
-                        // Only the narrower side of the rectangle gets a subaperture divergence
-                        // here. The other axis stays 0, so on that axis the blend moves toward
-                        // zero.
-                        if (RectWidth < RectHeight)
-                            subapertureDivergence[0] = BeamletBeamQuality * subapertureDiffractionFullAngle(RectWidth / 2, RectWidth / 2) / 2;
-                        else
-                            subapertureDivergence[1] = BeamletBeamQuality * subapertureDiffractionFullAngle(RectHeight / 2, RectHeight / 2) / 2;
+                        // Each side of the rectangle gives the subaperture divergence on its own
+                        // axis: the width along x and the height along y.
+                        subapertureDivergence[0] = BeamletBeamQuality * subapertureDiffractionFullAngle(RectWidth / 2, RectWidth / 2) / 2;
+                        subapertureDivergence[1] = BeamletBeamQuality * subapertureDiffractionFullAngle(RectHeight / 2, RectHeight / 2) / 2;
                     }
                     else if (BeamletType == PlanarWaveguide)
                     {
-                        if (RectWidth < 2 * WaistRadius)
-                            subapertureDivergence[0] = BeamletBeamQuality * subapertureDiffractionFullAngle(RectWidth / 2, RectWidth / 2) / 2;
-                        else
-                            subapertureDivergence[1] = BeamletBeamQuality * subapertureDiffractionFullAngle(WaistRadius, RectHeight / 2) / 2;
+                        subapertureDivergence[0] = BeamletBeamQuality * subapertureDiffractionFullAngle(RectWidth / 2, RectWidth / 2) / 2;
+                        subapertureDivergence[1] = BeamletBeamQuality * subapertureDiffractionFullAngle(WaistRadius, RectHeight / 2) / 2;
                     }
                     else
                     {
@@ -360,7 +355,7 @@ namespace WindowsFormsApplication1
 
             if (includeNoiseAndTurb && (Cn2 > 0))
             {
-                turbulentDivergence = TurbulenceAngle(Cn2, Z);
+                turbulentDivergence = TurbulenceAngle(Cn2, Range);
             }
 
             // With focusing off, the focal length is set so large that Range/focalLength is about

@@ -135,9 +135,9 @@ namespace WindowsFormsApplication1 {
         private double TurbulenceAngle(double cn2, double L)
         {
             double temp = 0.0;
-            // 0.5093 equals 1.6/π; the cn2 and L arguments are not used, and the Fried parameter
-            // comes from the current Z and altitudes.
-            temp = 0.5092958178940651 * Wavelength / findFriedParameter(Z,SourceAltitude,TargetAltitude);
+            // 0.5093 equals 1.6/π; the cn2 argument is not used, and the Fried parameter comes
+            // from the range L and the altitudes.
+            temp = 0.5092958178940651 * Wavelength / findFriedParameter(L,SourceAltitude,TargetAltitude);
             return temp;
         }
 
@@ -1056,7 +1056,7 @@ namespace WindowsFormsApplication1 {
 
             // integrates the Gaussian weighted by a bessel function.  removes legendre formula requirements and is more accurate.
 
-            for (int k = Convert.ToInt32(startRadius/Delta); k < N1; k++)
+            for (int k = Convert.ToInt32(startRadius/dr); k < N1; k++)
             {
                 r = k * dr;
                 temp = temp + (Meta.Numerics.Complex)(Amplitude(0.0, 0.0, r) * Meta.Numerics.Functions.AdvancedMath.BesselJ(0,2.0*Math.PI * r *  TempC3) * r * dr);  //Fourier-Bessel transform

@@ -153,7 +153,7 @@ namespace WindowsFormsApplication1
             dialog.ShowDialog();
             if (dialog.FileName.Length > 0)
             {
-                this.imageBox1.Image.Save(dialog.FileName);
+                this.imageBox1.Image.Save(dialog.FileName, ImageFormat.Bmp);
             }
         }
 
@@ -167,7 +167,7 @@ namespace WindowsFormsApplication1
             dialog.ShowDialog();
             if (dialog.FileName.Length > 0)
             {
-                this.imageBox2.Image.Save(dialog.FileName);
+                this.imageBox2.Image.Save(dialog.FileName, ImageFormat.Bmp);
             }
         }
 
@@ -181,7 +181,7 @@ namespace WindowsFormsApplication1
             dialog.ShowDialog();
             if (dialog.FileName.Length > 0)
             {
-                this.imageBox3.Image.Save(dialog.FileName);
+                this.imageBox3.Image.Save(dialog.FileName, ImageFormat.Bmp);
             }
         }
 

@@ -811,7 +811,7 @@ namespace WindowsFormsApplication1
                     double MaxDisplayIntensity = MM.Max(ref OutXYIntensity) * DisplayThreshold;
                     imageBox3.Image = DI.DrawMatrix(ref OutXYIntensity, 0, MaxDisplayIntensity, Max_RadiusAtTarget,
                         DisplayType, DisplayBucket, SpotSize, BucketXOffset, LinearIntensity, ManSpotSize);
-                    imageBox3.Image.Save(fileName + i.ToString() + ".bmp");
+                    imageBox3.Image.Save(fileName + i.ToString() + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
                 }
             }
         }

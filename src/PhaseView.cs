@@ -199,8 +199,10 @@ namespace WindowsFormsApplication1
                     if (PistonActuators == 0)
                     { 							// Beamlet analysis.
                         // Coordinates here come straight from R rather than the lookup used in the
-                        // first pass.
-                        for (int n = 0; n < Nact; n++)
+                        // first pass. The loop stops once the point has been shifted, so a point in
+                        // overlapping beamlets is shifted once.
+                        double unshifted = phase[i, j];
+                        for (int n = 0; n < Nact && phase[i, j] == unshifted; n++)
                         {
                             // Find coordinates of actuatore n.
                             xc = R[n].Xc;
@@ -208,8 +210,6 @@ namespace WindowsFormsApplication1
                             rho2 = (x - xc) * (x - xc) + (y - yc) * (y - yc);
                             double subDistance = Math.Sqrt(rho2);
 
-                            // A point inside several overlapping beamlets is shifted once per
-                            // beamlet containing it.
                             if (!IF.isHexSubaperture(beamletType) && !IF.isSemiHexSubaperture(beamletType))
                             {
                                 if (subDistance < subapertureRadius)
@@ -350,7 +350,7 @@ namespace WindowsFormsApplication1
             saveFileDialog1.ShowDialog();
             if (saveFileDialog1.FileName.Length > 0)
             {
-                imageBox1.Image.Save(saveFileDialog1.FileName);
+                imageBox1.Image.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
             }
         }
 

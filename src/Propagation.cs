@@ -87,7 +87,9 @@ namespace WindowsFormsApplication1
             chooseCoefficientArrays(phasePlate, ref Coef_a, ref Coef_b, ref Coef_c, ref kV, PlateAge, steps, VaryTurbulence);
 
             // Identify the change in radial vector length per axial step
-            int stepChange = System.Convert.ToInt32((RadialVectorLenAtTarget - RadialVectorLen) / PhasePlates);
+            // Rounded away from zero, so that the plates reach the target length even when the
+            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
+            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
 
             // Initialize matrices needed for propagation
             Ef = new Complex[RadialVectorLen, 2 * Q + 1];
@@ -236,7 +238,9 @@ namespace WindowsFormsApplication1
             
             // Define small and large steps
             int phasePlateCounter = 0;
-            int stepChange = System.Convert.ToInt32((RadialVectorLenAtTarget - RadialVectorLen) / PhasePlates);
+            // Rounded away from zero, so that the plates reach the target length even when the
+            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
+            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
 
             // Propagator and Turbulence are functions of a constant step length
             // To do this in a a step-wise manner, divide z by the number of phase plate steps, i.e., len_step = len/Nstep
@@ -330,7 +334,9 @@ namespace WindowsFormsApplication1
             getNextPhasePlate(ref phasePlateCounter, VaryTurbulence, ref IndexDistributions);
 
             // Identify the change in radial vector length per axial step
-            int stepChange = System.Convert.ToInt32((RadialVectorLenAtTarget - RadialVectorLen) / PhasePlates);
+            // Rounded away from zero, so that the plates reach the target length even when the
+            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
+            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
 
             // marching along z axis
             int currentSlice = 2 * currentRadialVectorLen - 1;
@@ -401,7 +407,9 @@ namespace WindowsFormsApplication1
             Complex[,] Turb = new Complex[slice, slice];
 
             // Define change in radial vector length every phase plate
-            int stepChange = System.Convert.ToInt32((RadialVectorLenAtTarget - RadialVectorLen) / PhasePlates);
+            // Rounded away from zero, so that the plates reach the target length even when the
+            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
+            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
 
             Complex[,] propagatorMatrix = new Complex[slice, slice];
             Complex[,] ExpF = new Complex[slice, slice];
@@ -946,7 +954,8 @@ namespace WindowsFormsApplication1
                     QQ[i] = (F[i, j] + QQ[i - 1]) * PP[i];
                 }
 
-                InputField[Length - 1, j] = QQ[Length - 1];
+                // The last interior sample takes the outer boundary ratio, x[Length] = T2 x[Length - 1].
+                InputField[Length - 1, j] = QQ[Length - 1] / (1.0 - T2 * PP[Length - 1]);
 
                 for (int i = Length - 2; i > 0; i--)
                 {
@@ -1024,7 +1033,7 @@ namespace WindowsFormsApplication1
                     QQ[j] = (F[i, j] + QQ[j - 1]) * PP[j];
                 }
 
-                InputField[i, Width - 1] = QQ[Width - 1];
+                InputField[i, Width - 1] = QQ[Width - 1] / (1.0 - T2 * PP[Width - 1]);
                 for (int j = Width - 2; j > 0; j--)
                 {
                     InputField[i, j] = PP[j] * InputField[i, j + 1] + QQ[j];

@@ -929,6 +929,7 @@ namespace WindowsFormsApplication1
             double[,] intensity = MM.Intensity(ref field);
             double max = MM.Max(ref intensity);
 
+            if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
             pictureBox2.Image = DI.DrawMatrix(ref intensity, 0, max, max_Radius,
                 displayType, false, bail_x_y, 0, linearIntensity, manBucketSize);
             
@@ -1161,6 +1162,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 7;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -1171,6 +1173,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 19;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -1181,6 +1184,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 37;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
         private void radioButton_DM61_CheckedChanged(object sender, EventArgs e)
@@ -1190,6 +1194,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 61;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -1200,6 +1205,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 91;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 

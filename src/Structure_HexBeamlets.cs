@@ -229,6 +229,7 @@ namespace WindowsFormsApplication1
             double maximum = MM.Max(ref inputIntensity);
             Bitmap bitmap_output = DI.DrawMatrix(ref inputIntensity, 0, maximum, max_Radius, displayType, false, focus_point, 0, linearIntensity, manBucketSize);
 
+            if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
             pictureBox2.Image = bitmap_output;
         }
 
@@ -500,6 +501,7 @@ namespace WindowsFormsApplication1
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
                     calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -511,6 +513,7 @@ namespace WindowsFormsApplication1
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
                     calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -522,6 +525,7 @@ namespace WindowsFormsApplication1
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
                     calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -533,6 +537,7 @@ namespace WindowsFormsApplication1
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
                     calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 
@@ -544,6 +549,7 @@ namespace WindowsFormsApplication1
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
                     calcualteAOValuesAndDisplay();
+                else groupBox_AO3.Enabled = true;
             }
         }
 

@@ -36,6 +36,49 @@ public class FileTests
         });
     }
 
+    /// <summary>
+    /// A project whose target window is 1.3 times its source window (51 and 66 radial samples at
+    /// Low): FFT-BPM with turbulence ends on the target grid. A target window ten times the source
+    /// window is more than 401 samples even at Low, and choosing Low keeps it.
+    /// </summary>
+    [Fact]
+    public void ProjectWithATargetWindowOtherThanTheSourceWindowRuns()
+    {
+        string project = Ui.TempFile("scaled.txt");
+        Ui.Run(w =>
+        {
+            using (var a = new Answers(Ui.File(project), Ui.File(project), Ui.Done<Propagate>(d => d.textBox_Cn2.Text = "1E-15"),
+                                       Ui.File(project), Ui.Done<Resolution>(d => d.radioButton_Low.Checked = true)))
+            {
+                Ui.Call(w, "saveFileToolStripMenuItem_Click");
+                TargetWindow(project, "0.39", "66");
+                Ui.Call(w, "openToolStripMenuItem_Click");
+                Ui.Get<RadioButton>(w, "radioButton_FFT_BPM").Checked = true;
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                Ui.Propagate(w);
+                Assert.Equal(131, Ui.Get<Meta.Numerics.Complex[,]>(w, "OutputField").GetLength(0));
+                TargetWindow(project, "3", "51");
+                Ui.Call(w, "openToolStripMenuItem_Click");
+                Ui.Call(w, "resolutionToolStripMenuItem_Click");
+                Assert.StartsWith("You have not saved your current project.", a.Messages.Single());
+            }
+            Assert.Equal(501, Ui.Get<int>(w, "RadialVectorLenAtTarget"));
+        });
+    }
+
+    /// <summary>
+    /// Sets the saved project's target window and length, and removes its saved arrays, which
+    /// were sized for the old grid.
+    /// </summary>
+    static void TargetWindow(string project, string radius, string length)
+    {
+        File.WriteAllLines(project, File.ReadAllLines(project).Select(l =>
+            l.StartsWith("Max Radius At Target:") ? "Max Radius At Target: " + radius :
+            l.StartsWith("RadialVectorLenAtTarget:") ? "RadialVectorLenAtTarget: " + length : l).ToArray());
+        foreach (string f in Directory.GetFiles(Path.GetDirectoryName(project), "scaled.*"))
+            if (f != project) File.Delete(f);
+    }
+
     [Fact]
     public void ExportedOutputFieldImportsAsTheSource()
     {

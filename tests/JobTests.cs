@@ -100,6 +100,32 @@ public class JobTests
         });
     }
 
+    /// <summary>
+    /// A single hexagonal beamlet with manual actuator values: an actuator count chosen after none
+    /// opens the manual pitch and deviation again.
+    /// </summary>
+    [Fact]
+    public void HexagonalBeamletActuatorsTakeManualValues()
+    {
+        Ui.Run(w =>
+        {
+            bool open = false;
+            using (new Answers(Ui.Done<Structure_HexBeamlets>(d =>
+            {
+                d.numericUpDown_Rings.Value = 0;
+                d.radioButton_DM7.Checked = true;
+                d.radioButton_NoAutoAO.Checked = true;
+                d.radioButton_DM0.Checked = true;
+                d.radioButton_DM19.Checked = true;
+                open = Ui.Get<GroupBox>(d, "groupBox_AO3").Enabled;
+            })))
+                Ui.Call(w, "hexagonalBeamletsToolStripMenuItem_Click");
+            Assert.True(open);
+            Assert.Equal(19, Ui.Get<int>(w, "PistonActuators"));
+            Assert.True(Ui.Get<bool>(w, "ManualActuatorValues"));
+        });
+    }
+
     [Fact]
     public void PropagationSetupChangesRangeAndCn2()
     {

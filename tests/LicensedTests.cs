@@ -70,6 +70,77 @@ public class LicensedTests
             Assert.Equal("0.30", Ui.Text(w, "label_Phase_Noise"));
             Assert.NotEqual(source[40, 60].Im, Ui.Get<Meta.Numerics.Complex[,]>(w, "InputField")[40, 60].Im);
             Assert.NotEqual(result, Ui.Get<double[,]>(w, "OutXYIntensity"));
+
+            // A single Gaussian hexagon ten noise cells across: its corners read the noise map's edge.
+            using (var a = new Answers(Ui.Done<Structure_HexBeamlets>(d =>
+            {
+                d.numericUpDown_Rings.Value = 0;
+                d.radioButton_beamletType_Gaussian.Checked = true;
+                d.textBox_Width_of_Subapertures.Text = "0.4";
+                d.textBox_Beamlet_Radius.Text = "0.02";
+            })))
+            {
+                Ui.Call(w, "hexagonalBeamletsToolStripMenuItem_Click");
+                Assert.Empty(a.Messages);
+            }
+            Assert.Equal(10, Ui.Get<int>(w, "StrehlPhaseChanges"));
+        });
+    }
+
+    /// <summary>
+    /// The Gaussian beam radius study measures the bucket against the whole, untruncated Gaussian:
+    /// a single beamlet of radius 0.05 m with a 0.1 m waist passes at most 1 - exp(-0.5) of it.
+    /// </summary>
+    [Fact]
+    public void GaussianBeamRadiusStudyCountsThePowerTheApertureCuts()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (new Answers(Ui.Done<Structure_Circular>(d =>
+            {
+                d.numericUpDown_Rings.Value = 0;
+                d.radioButton_beamletType_Gaussian.Checked = true;
+                d.textBox_Radius_of_Subapertures.Text = "0.05";
+            }), EnableStudy("0.1")))
+            {
+                Ui.Call(w, "hexagonalArrayToolStripMenuItem_Click");
+                Ui.Call(w, "pIBAndPeakIVsGaussianBeamRadiusToolStripMenuItem_Click");
+                Ui.Propagate(w);
+            }
+            Assert.InRange(Row(w, 0).Last(), 0.01, 1 - Math.Exp(-0.5));
+        });
+    }
+
+    static double[] Spot(Main_Window w, double range)
+    {
+        return (double[])typeof(Main_Window).GetMethod("findSpotSize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(w, new object[] { range });
+    }
+
+    /// <summary>
+    /// The expected spot that buckets and studies rest on: square rectangular beamlets with strong
+    /// relative phase noise spread alike on both axes, and with turbulence the spot at 5 km is the
+    /// same whether the path ends there or at 10 km.
+    /// </summary>
+    [Fact]
+    public void ExpectedSpotFollowsPhaseNoiseOnBothAxesAndTheRangeAsked()
+    {
+        Ui.Run(w =>
+        {
+            License(w);
+            using (new Answers(Ui.Done<Structure_Rectangular>(d => d.numericUpDown_Rect_Subapertures.Value = 2),
+                               Ui.Done<randomNoise>(d => { d.radioButton_Yes_Noise.Checked = true; d.textBox_relative_phase_error.Text = "1"; }),
+                               Cn2("1E-14"), Ui.Done<Propagate>(d => d.textBox_Prop_Distance.Text = "5000")))
+            {
+                Ui.Call(w, "rectangularBeamletsToolStripMenuItem_Click");
+                Ui.Call(w, "useRandomInputsToolStripMenuItem_Click");
+                double[] spot = Spot(w, 10000);
+                Assert.Equal(1, spot[0] / spot[1], 9);
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                double[] at5km = Spot(w, 5000);
+                Ui.Call(w, "step3ToolStripMenuItem_Click");
+                Assert.Equal(1, at5km[0] / Spot(w, 5000)[0], 9);
+            }
         });
     }
 
@@ -125,6 +196,21 @@ public class LicensedTests
             double[] pib = Row(w, 0);
             Assert.Equal(41, pib.Length);
             foreach (int n in new[] { 1, 3, 7, 19, 37 }) Assert.True(pib[n] > 0);
+
+            // The point count is fixed while the study is on, and free again once it is turned off,
+            // in its own dialog or by Turn Off Any Study.
+            ToolStripMenuItem points = Ui.Get<ToolStripMenuItem>(w, "parametricStudyDataPointsToolStripMenuItem");
+            Assert.False(points.Enabled);
+            using (new Answers(Ui.Done<BucketPowerVsN>(d => Ui.Get<RadioButton>(d, "radioButton_BucketPowervsN_No").Checked = true),
+                               Ui.Done<BucketPowerVsN>(d => d.radioButton_BucketPowervsN_Yes.Checked = true)))
+            {
+                Ui.Call(w, "bucketPowerVsNumberOfBeamletsToolStripMenuItem_Click");
+                Assert.True(points.Enabled);
+                Ui.Call(w, "bucketPowerVsNumberOfBeamletsToolStripMenuItem_Click");
+                Assert.False(points.Enabled);
+            }
+            Ui.Call(w, "turnOffAnyStudyThatMayBeOnToolStripMenuItem_Click");
+            Assert.True(points.Enabled);
         });
     }
 
