@@ -87,9 +87,7 @@ namespace WindowsFormsApplication1
             chooseCoefficientArrays(phasePlate, ref Coef_a, ref Coef_b, ref Coef_c, ref kV, PlateAge, steps, VaryTurbulence);
 
             // Identify the change in radial vector length per axial step
-            // Rounded away from zero, so that the plates reach the target length even when the
-            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
-            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
+            int stepChange = findStepChange();
 
             // Initialize matrices needed for propagation
             Ef = new Complex[RadialVectorLen, 2 * Q + 1];
@@ -238,9 +236,7 @@ namespace WindowsFormsApplication1
             
             // Define small and large steps
             int phasePlateCounter = 0;
-            // Rounded away from zero, so that the plates reach the target length even when the
-            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
-            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
+            int stepChange = findStepChange();
 
             // Propagator and Turbulence are functions of a constant step length
             // To do this in a a step-wise manner, divide z by the number of phase plate steps, i.e., len_step = len/Nstep
@@ -334,9 +330,7 @@ namespace WindowsFormsApplication1
             getNextPhasePlate(ref phasePlateCounter, VaryTurbulence, ref IndexDistributions);
 
             // Identify the change in radial vector length per axial step
-            // Rounded away from zero, so that the plates reach the target length even when the
-            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
-            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
+            int stepChange = findStepChange();
 
             // marching along z axis
             int currentSlice = 2 * currentRadialVectorLen - 1;
@@ -407,9 +401,7 @@ namespace WindowsFormsApplication1
             Complex[,] Turb = new Complex[slice, slice];
 
             // Define change in radial vector length every phase plate
-            // Rounded away from zero, so that the plates reach the target length even when the
-            // difference is not a multiple of PhasePlates; the limits below stop the last change there.
-            int stepChange = Math.Sign(RadialVectorLenAtTarget - RadialVectorLen) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(RadialVectorLenAtTarget - RadialVectorLen) / (double)PhasePlates));
+            int stepChange = findStepChange();
 
             Complex[,] propagatorMatrix = new Complex[slice, slice];
             Complex[,] ExpF = new Complex[slice, slice];
@@ -516,6 +508,17 @@ namespace WindowsFormsApplication1
                 }
             }
             return Re_sinc_func;
+        }
+
+        /// <summary>
+        /// The change in radial vector length per phase plate, rounded away from zero so that the
+        /// plates reach the target length even when the difference is not a multiple of
+        /// PhasePlates; the drivers' limits stop the last change there.
+        /// </summary>
+        private int findStepChange()
+        {
+            int difference = RadialVectorLenAtTarget - RadialVectorLen;
+            return Math.Sign(difference) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(difference) / (double)PhasePlates));
         }
 
         private void findMinAndMaxRadialVectorLengs()
