@@ -48,7 +48,7 @@ namespace WindowsFormsApplication1
              // This is the distance in pixels from the centre to the outer x edge of the bucket,
              // counting the offset on either side. The outline is only drawn if this stays within
              // the 100-pixel half-width.
-             int OXdiffminor = System.Convert.ToInt32(((bucketSize[0] / 2) + Math.Abs(BucketXOffset)) / Max_Radius * 100);
+             int bucketOuterX = System.Convert.ToInt32(((bucketSize[0] / 2) + Math.Abs(BucketXOffset)) / Max_Radius * 100);
              int BucketOffset = 0;
              // The horizontal shift is applied only when the bucket size is set by hand. Otherwise
              // the ellipse stays centred.
@@ -128,8 +128,8 @@ namespace WindowsFormsApplication1
            {
             // The outline is only drawn when both its horizontal extent and its height fit inside
             // the 100-pixel half-size of the picture.
-            if(OXdiffminor <= 100 && bh <= 100)
-                drawElipse(100 + BucketOffset, 100, bw, bh, 0, Color.White, ref image);
+            if(bucketOuterX <= 100 && bh <= 100)
+                drawEllipse(100 + BucketOffset, 100, bw, bh, 0, Color.White, ref image);
            }
 
            return image;
@@ -163,10 +163,10 @@ namespace WindowsFormsApplication1
                 drawString(x_origin - 40, y_origin + 200, String.Format("{0:0.000}", Ymin), scale - 1, Color.Black, ref image);
                 drawString(x_origin - 40, y_origin + 5, String.Format("{0:0.000}", Ymax), scale - 1, Color.Black, ref image);
             }
-            int orderOfMagnatude = 1;
+            int orderOfMagnitude = 1;
             int multiples = 1;
             double flooredValue = 0;
-            int YmarketcoOrd = 0;
+            int markerCoord = 0;
             int num=0;
             string ymarkerLabel = "";
             // With no range, no Y ticks are drawn, which also avoids taking the log of zero or a
@@ -176,9 +176,9 @@ namespace WindowsFormsApplication1
                 // Convert.ToInt32 rounds to the nearest integer. For example, a span of 3 gives
                 // log10 = 0.48, which rounds to 0, so the tick unit is 10^-1 = 0.1 and multiples =
                 // 30.
-                orderOfMagnatude = System.Convert.ToInt32(Math.Log10(Ymax - Ymin));
-                multiples = System.Convert.ToInt32((Ymax - Ymin) / Math.Pow(10, orderOfMagnatude - 1));
-                flooredValue = Ymin / Math.Pow(10, orderOfMagnatude - 1);
+                orderOfMagnitude = System.Convert.ToInt32(Math.Log10(Ymax - Ymin));
+                multiples = System.Convert.ToInt32((Ymax - Ymin) / Math.Pow(10, orderOfMagnitude - 1));
+                flooredValue = Ymin / Math.Pow(10, orderOfMagnitude - 1);
 
                 for (int i = 1; i <= multiples; i++)
                 {
@@ -196,26 +196,26 @@ namespace WindowsFormsApplication1
 
                     // The first tick sits one step above Ymin, rounded to a whole number of units,
                     // so ticks land on round values.
-                    double value = (Convert.ToInt32(flooredValue) + num) * Math.Pow(10, orderOfMagnatude - 1);
+                    double value = (Convert.ToInt32(flooredValue) + num) * Math.Pow(10, orderOfMagnitude - 1);
                     // This is the offset down from the top of a 200-pixel box, with Ymax at 0 and
                     // Ymin at 200.
-                    YmarketcoOrd = 200 - System.Convert.ToInt32(200*(value-Ymin) / (Ymax - Ymin));
+                    markerCoord = 200 - System.Convert.ToInt32(200*(value-Ymin) / (Ymax - Ymin));
 
                     // Ticks too close to the top or bottom are left out, so they don't overprint
                     // the Ymax and Ymin labels drawn above.
-                    if (YmarketcoOrd > 7 && YmarketcoOrd < 175)
+                    if (markerCoord > 7 && markerCoord < 175)
                     {
-                        drawLine(x_origin, x_origin + 5, y_origin + YmarketcoOrd, y_origin + YmarketcoOrd, scale - 1, color, ref image);
+                        drawLine(x_origin, x_origin + 5, y_origin + markerCoord, y_origin + markerCoord, scale - 1, color, ref image);
 
                         if (Ymax >= 10 || Ymax <= 0.01)
                         {
                             ymarkerLabel = String.Format("{0:0.00E0}", value);
-                            drawString(x_origin - 50, y_origin + YmarketcoOrd + 3, ymarkerLabel, scale - 1, color, ref image);
+                            drawString(x_origin - 50, y_origin + markerCoord + 3, ymarkerLabel, scale - 1, color, ref image);
                         }
                         else
                         {
                             ymarkerLabel = String.Format("{0:0.000}", value);
-                            drawString(x_origin - 40, y_origin + YmarketcoOrd + 3, ymarkerLabel, scale - 1, color, ref image);
+                            drawString(x_origin - 40, y_origin + markerCoord + 3, ymarkerLabel, scale - 1, color, ref image);
                         }
                     }
                 }
@@ -245,10 +245,10 @@ namespace WindowsFormsApplication1
                 // would give a log of a tiny or zero number.
                 if (Xmax -Xmin> 0.001 * Xmin)
                 {
-                    orderOfMagnatude = System.Convert.ToInt32(Math.Log10(Xmax - Xmin));
-                    multiples = System.Convert.ToInt32((Xmax - Xmin) / Math.Pow(10, orderOfMagnatude - 1));
-                    flooredValue = Xmin / Math.Pow(10, orderOfMagnatude - 1);
-                    YmarketcoOrd = 0;
+                    orderOfMagnitude = System.Convert.ToInt32(Math.Log10(Xmax - Xmin));
+                    multiples = System.Convert.ToInt32((Xmax - Xmin) / Math.Pow(10, orderOfMagnitude - 1));
+                    flooredValue = Xmin / Math.Pow(10, orderOfMagnitude - 1);
+                    markerCoord = 0;
                     num = 0;
                     ymarkerLabel = "";
                     for (int i = 1; i <= multiples; i++)
@@ -264,16 +264,16 @@ namespace WindowsFormsApplication1
                         else
                             num = 1 * i;
 
-                        double value = (Convert.ToInt32(flooredValue) + num) * Math.Pow(10, orderOfMagnatude - 1);
+                        double value = (Convert.ToInt32(flooredValue) + num) * Math.Pow(10, orderOfMagnitude - 1);
                         // This is the pixel offset across an assumed 400-pixel-wide box, with Xmin
                         // at 0 and Xmax at 400.
-                        YmarketcoOrd = System.Convert.ToInt32(400*(value - Xmin) / (Xmax - Xmin));
+                        markerCoord = System.Convert.ToInt32(400*(value - Xmin) / (Xmax - Xmin));
 
-                        if (YmarketcoOrd < x_origin + 300)
+                        if (markerCoord < x_origin + 300)
                         {
-                            drawLine(x_origin + YmarketcoOrd, x_origin + YmarketcoOrd, y_origin + 194, y_origin + 199, scale - 1, color, ref image);
+                            drawLine(x_origin + markerCoord, x_origin + markerCoord, y_origin + 194, y_origin + 199, scale - 1, color, ref image);
                             ymarkerLabel = String.Format("{0:0.00E0}", value);
-                            drawString(x_origin + YmarketcoOrd - 20, y_origin + 215, ymarkerLabel, scale - 1, color, ref image);
+                            drawString(x_origin + markerCoord - 20, y_origin + 215, ymarkerLabel, scale - 1, color, ref image);
                         }
                     }
                 }
@@ -357,12 +357,12 @@ namespace WindowsFormsApplication1
             // scale of 0 or less draws just the centre pixel.
             for (int r = 1; r <= scale; r++)
             {
-                for (int TheataIncrement = 0; TheataIncrement < 20; TheataIncrement++)
+                for (int ThetaIncrement = 0; ThetaIncrement < 20; ThetaIncrement++)
                 {
-                    double Theata = TheataIncrement * Math.PI / 10;
+                    double Theta = ThetaIncrement * Math.PI / 10;
 
-                    int x_circle = System.Convert.ToInt32(r * Math.Cos(Theata));
-                    int y_circle = System.Convert.ToInt32(r * Math.Sin(Theata));
+                    int x_circle = System.Convert.ToInt32(r * Math.Cos(Theta));
+                    int y_circle = System.Convert.ToInt32(r * Math.Sin(Theta));
 
                     try{image.SetPixel(x + x_circle, y + y_circle, color);}
 
@@ -378,12 +378,12 @@ namespace WindowsFormsApplication1
         /// </summary>
         public void drawCircle(int x, int y, int radius, int scale, Color color, ref Bitmap image)
         {
-            for (int TheataIncrement = 0; TheataIncrement < 20; TheataIncrement++)
+            for (int ThetaIncrement = 0; ThetaIncrement < 20; ThetaIncrement++)
             {
-                double Theata = TheataIncrement * Math.PI / 10;
+                double Theta = ThetaIncrement * Math.PI / 10;
 
-                int x_circle = System.Convert.ToInt32(radius * Math.Cos(Theata));
-                int y_circle = System.Convert.ToInt32(radius * Math.Sin(Theata));
+                int x_circle = System.Convert.ToInt32(radius * Math.Cos(Theta));
+                int y_circle = System.Convert.ToInt32(radius * Math.Sin(Theta));
 
                 drawPoint(x + x_circle, y + y_circle, scale, color, ref image);
             }
@@ -392,7 +392,7 @@ namespace WindowsFormsApplication1
         /// The ellipse is traced by walking x from -a to a. Each step joins the previous point to
         /// the new one on both the upper and lower halves. If a is 0 or less, nothing is drawn.
         /// </summary>
-        public void drawElipse(int x0, int y0,int a,int b, int scale, Color color, ref Bitmap image)
+        public void drawEllipse(int x0, int y0,int a,int b, int scale, Color color, ref Bitmap image)
         {
             int prevx;
             int y, prevy;
@@ -423,14 +423,14 @@ namespace WindowsFormsApplication1
             int xd = x_coord2 - x_coord1;
             // The line is walked in unit-length steps along its angle, with a dot of radius scale
             // at each step. A zero-length line gives angle 0 and draws a single dot.
-            double Theata = Math.Atan2(yd, xd);
+            double Theta = Math.Atan2(yd, xd);
 
             // The length is rounded, so the last dot can fall up to half a pixel short of or past
             // the end point.
             int longside = System.Convert.ToInt32(Math.Sqrt(Math.Pow(xd,2) + Math.Pow(yd,2)));
             for (int r = 0; r <= longside; r++)
             {
-                drawPoint(x_coord1 + System.Convert.ToInt32(r * Math.Cos(Theata)), y_coord1 + System.Convert.ToInt32(r * Math.Sin(Theata)), scale, color, ref image);
+                drawPoint(x_coord1 + System.Convert.ToInt32(r * Math.Cos(Theta)), y_coord1 + System.Convert.ToInt32(r * Math.Sin(Theta)), scale, color, ref image);
 
             }
         }
@@ -816,7 +816,7 @@ namespace WindowsFormsApplication1
             }
         }
 
-       public void saveImageBPM(Image imageBox)
+       public void saveImageBMP(Image imageBox)
         {
             SaveFileDialog saver= new SaveFileDialog();
             saver.DefaultExt = "bmp";

@@ -2232,10 +2232,10 @@ public static Complex[] DivEbyE(Complex[] Vector1, double[] Vector2)
             {
                 for (int j = 0; j < angle_dimension; j++)
                 {
-                    double theta = (double)j * angleChange;
+                    double theta = j * angleChange;
                     // The cosine goes to the first array index and the sine to the second.
-                    x = Convert.ToInt32((double)i * Math.Cos(theta));
-                    y = Convert.ToInt32((double)i * Math.Sin(theta));
+                    x = Convert.ToInt32(i * Math.Cos(theta));
+                    y = Convert.ToInt32(i * Math.Sin(theta));
 
                     int xCoord = x + radial_dimension - 1;
                     // Only the upper edge is clamped; the smallest offset is
@@ -2273,9 +2273,9 @@ public static Complex[] DivEbyE(Complex[] Vector1, double[] Vector2)
             {
                 for (int j = 0; j < angle_dimension; j++)
                 {
-                    double theta = (double)j * angleChange;
-                    x = Convert.ToInt32((double)i * Math.Cos(theta));
-                    y = Convert.ToInt32((double)i * Math.Sin(theta));
+                    double theta = j * angleChange;
+                    x = Convert.ToInt32(i * Math.Cos(theta));
+                    y = Convert.ToInt32(i * Math.Sin(theta));
 
                     int xCoord = x + radial_dimension - 1;
                     if (xCoord >= cartN - 1)
@@ -2379,7 +2379,7 @@ public static Complex[] DivEbyE(Complex[] Vector1, double[] Vector2)
                         // Frequencies are taken straight from the array indices starting at the
                         // corner, not from a centred grid.
                         double kVector_squared = kx * kx + ky * ky;
-                        delta_n_hat_tilde[kx, ky] = (Complex)realVarMatrix[kx, ky] + CM.i * imagVarMatrix[kx, ky];
+                        delta_n_hat_tilde[kx, ky] = realVarMatrix[kx, ky] + CM.i * imagVarMatrix[kx, ky];
                         // Example: kx = 3, ky = 4 gives k squared = 25, and the random value is
                         // multiplied by 25 to that negative power.
                         delta_n_hat_tilde[kx, ky] = delta_n_hat_tilde[kx, ky] * Math.Pow(kVector_squared, -0.916666);
@@ -2634,14 +2634,14 @@ public static Complex[] DivEbyE(Complex[] Vector1, double[] Vector2)
 
 
         /// <summary>
-        /// Copies the first rowsInSmallMatix rows; this must not exceed the large matrix's row
+        /// Copies the first rowsInSmallMatrix rows; this must not exceed the large matrix's row
         /// count.
         /// </summary>
-        public static Complex[,] extractMatrix(int rowsInSmallMatix, Complex[,] largeMatrix)
+        public static Complex[,] extractMatrix(int rowsInSmallMatrix, Complex[,] largeMatrix)
         {
             int colDimension = largeMatrix.GetLength(1);
-            Complex[,] smallMatrix = new Complex[rowsInSmallMatix, colDimension];
-            for (int i = 0; i < rowsInSmallMatix; i++)
+            Complex[,] smallMatrix = new Complex[rowsInSmallMatrix, colDimension];
+            for (int i = 0; i < rowsInSmallMatrix; i++)
             {
                 for (int j = 0; j < colDimension; j++)
                 {

@@ -746,7 +746,7 @@ namespace WindowsFormsApplication1
                         if (TurbModel == "H-V 57")
                             CnT = Turb.TurbStrengthFromHV(Cn2, h);
                         else if (TurbModel == "table")
-                            CnT = Turb.TrubStrengthFromTable(Cn2, h, TurbVsAlt);
+                            CnT = Turb.TurbStrengthFromTable(Cn2, h, TurbVsAlt);
                     }
                     else
                     {
@@ -883,7 +883,7 @@ namespace WindowsFormsApplication1
                     if (TurbModel == "H-V 57")
                         CnT = Turb.TurbStrengthFromHV(Cn2, h);
                     else if (TurbModel == "table")
-                        CnT = Turb.TrubStrengthFromTable(Cn2, h, TurbVsAlt);
+                        CnT = Turb.TurbStrengthFromTable(Cn2, h, TurbVsAlt);
 
                     // The weight (1 - z/L)^(5/3) favours turbulence near the source.
                     friedParameter += CnT * Math.Pow(1 - distance / L, 1.66666) * stepLength;

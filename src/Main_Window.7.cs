@@ -35,7 +35,7 @@ namespace WindowsFormsApplication1 {
                     if (TurbModel == "H-V 57")
                         cn2 = Turb.TurbStrengthFromHV(Cn2, alt);
                     else if (TurbModel == "table")
-                        cn2 = Turb.TrubStrengthFromTable(Cn2, alt, TurbVsAlt);
+                        cn2 = Turb.TurbStrengthFromTable(Cn2, alt, TurbVsAlt);
                     // The weight (L - z)^(5/6) makes turbulence near the source count most and
                     // turbulence at the target count nothing.
                     temp += cn2 * Math.Pow(L - z, 0.833) * deltaZ;

@@ -32,7 +32,7 @@ namespace WindowsFormsApplication1
         /// <param name="Delta_z">The axial propagation discretization</param>
         /// <param name="VaryTurbulence">Boolean flag if the turbulence varies or not between phase plates</param>
         /// <param name="ExpF">The free-space phase matrix</param>
-        /// <param name="qqq">The last (highest) angular mode number</param>
+        /// <param name="highestQ">The last (highest) angular mode number</param>
         /// <param name="Nz">Number of propagation steps to cover distance z</param>
         /// <param name="cn2">The standard refractive index parameter in m^(-2/3)</param>
         /// <param name="airLoss">Air loss coefficient in dB/km</param>
@@ -43,7 +43,7 @@ namespace WindowsFormsApplication1
         /// <param name="n0">Nominal refractive index</param>
         /// <returns></returns>
         public Complex[,] DriverHE_BPM(ref Complex[,] InputField, ref double[] RadialVector, ref double[] RadialVectorAtTarget, ref double[] AngleVector, 
-            double wavelength, double Delta_z, bool VaryTurbulence, ref Complex[,] ExpF, int qqq, int Nz, double cn2, double airLoss,
+            double wavelength, double Delta_z, bool VaryTurbulence, ref Complex[,] ExpF, int highestQ, int Nz, double cn2, double airLoss,
             ref double[,] Coef_a, ref Complex[,,] Coef_b, ref double[,] Coef_c, ref Complex[,,] kV, double n0)
         {
             PhasePlates = 10;
@@ -55,7 +55,7 @@ namespace WindowsFormsApplication1
             int Np = RadialVectorLen - 1;
             Complex[] Phix = new Complex[RadialVectorLenAtTarget];
 
-            findMinAndMaxRadialVectorLengs();
+            findMinAndMaxRadialVectorLengths();
 
             // Incorporating the possibility that the final screen is larger than the source
             // Used in calculating 1st partial derivatives with respect to u
@@ -70,7 +70,7 @@ namespace WindowsFormsApplication1
             currentRadialVectorLen = RadialVectorLen;
 
             Complex[,] Propagate = new Complex[RadialVectorLenAtTarget, AngleVectorLen];
-            Q = qqq;
+            Q = highestQ;
             Cn2 = cn2;
 
             b = new Complex[maxRadialVectorLen, 2 * Q + 1];
@@ -223,7 +223,7 @@ namespace WindowsFormsApplication1
             if (cn2 == 0) PhasePlates = 1;
             RadialVectorLenAtTarget = RadialVectorAtTarget.Length;
             RadialVectorLen = RadialVector.Length;
-            findMinAndMaxRadialVectorLengs();
+            findMinAndMaxRadialVectorLengths();
             double delta = RadialVector[1];
             currentRadialVectorLen = RadialVectorLen;
 
@@ -310,7 +310,7 @@ namespace WindowsFormsApplication1
             PhasePlates = 10;
             RadialVectorLenAtTarget = RadialVectorAtTarget.Length;
             RadialVectorLen = RadialVector.Length;
-            findMinAndMaxRadialVectorLengs();
+            findMinAndMaxRadialVectorLengths();
             double delta = RadialVector[1];
             double k0 = 2.0 * Math.PI / Wavelength;
             // This folds the loss into the same delta-squared scaling as the ADI coefficients.
@@ -380,7 +380,7 @@ namespace WindowsFormsApplication1
             if (cn2 == 0) PhasePlates = 1;
             RadialVectorLenAtTarget = RadialVectorAtTarget.Length;
             RadialVectorLen = RadialVector.Length;
-            findMinAndMaxRadialVectorLengs();
+            findMinAndMaxRadialVectorLengths();
             double delta = RadialVector[1];
             int slice = 2 * maxRadialVectorLen - 1;
             double z = Delta_z * Nz;   
@@ -407,11 +407,10 @@ namespace WindowsFormsApplication1
             Complex[,] ExpF = new Complex[slice, slice];
             Complex[,] TransposeExpF = new Complex[slice, slice];
             double x1, x2;
-            bool toggle = false;
 
             // This turns on the sinc weighting in sincFunction. Without it every weight would be
             // 1.
-            toggle = true;  // Activates the near-field sinc term
+            bool nearField = true;  // Activates the near-field sinc term
             double LAMBDAz = Wavelength * z;
 
             // Fast Fourier Transform Method
@@ -424,7 +423,7 @@ namespace WindowsFormsApplication1
                     x2 = j2 * delta;
                     // The one-dimensional Fresnel kernel is built once on the largest grid.
                     // Multiplying on both sides gives the separable two-dimensional transfer.
-                    ExpF[j2, j1] = sincFunction(toggle, delta, LAMBDAz, x2, x1) * delta / CM.Pow((j * LAMBDAz), 0.5) * CM.Exp(-j * Math.PI / LAMBDAz * Math.Pow((x1 - x2), 2.0));
+                    ExpF[j2, j1] = sincFunction(nearField, delta, LAMBDAz, x2, x1) * delta / CM.Pow((j * LAMBDAz), 0.5) * CM.Exp(-j * Math.PI / LAMBDAz * Math.Pow((x1 - x2), 2.0));
                 }
             }
             // find the transpose of the ExpF
@@ -521,7 +520,7 @@ namespace WindowsFormsApplication1
             return Math.Sign(difference) * System.Convert.ToInt32(Math.Ceiling(Math.Abs(difference) / (double)PhasePlates));
         }
 
-        private void findMinAndMaxRadialVectorLengs()
+        private void findMinAndMaxRadialVectorLengths()
         {
             maxRadialVectorLen = 0;
             if (RadialVectorLen < RadialVectorLenAtTarget)
@@ -569,8 +568,8 @@ namespace WindowsFormsApplication1
             Complex[,] PropagationFactor = new Complex[slice, slice];
             double k0 = 2.0 * Math.PI / wavelength;
             double j_delt, i_delt;
-            double toggle = 1.0;
-            if (halfStep) toggle = 2; // for the EMA method
+            double stepDivisor = 1.0;
+            if (halfStep) stepDivisor = 2; // for the EMA method
 
             for (int j = 0; j < slice; j++)
             {
@@ -584,7 +583,7 @@ namespace WindowsFormsApplication1
                     i_delt = 2.0 * Math.PI / (delta * (slice - 1) * no) * (i - (slice + 1) / 2);
                     // The phase is taken relative to k0*no, so only the difference from plain
                     // axial propagation is applied. halfStep halves delta_z.
-                    PropagationFactor[j, i] = CM.Exp(-CM.i * (delta_z / toggle) * (no * Math.Sqrt(k0 * k0 - i_delt * i_delt - j_delt * j_delt) - k0 * no));
+                    PropagationFactor[j, i] = CM.Exp(-CM.i * (delta_z / stepDivisor) * (no * Math.Sqrt(k0 * k0 - i_delt * i_delt - j_delt * j_delt) - k0 * no));
                 }
             }
             // The quadrants are swapped so the centred frequency layout lines up with the layout
@@ -701,13 +700,13 @@ namespace WindowsFormsApplication1
                             // This blends linearly from the previous plate into the current one.
                             // For example, with steps = 10 and phasePlateAge = 3, b = 0.7*previous
                             // + 0.3*current. At age = steps the current plate applies fully.
-                            double growthFactor = System.Convert.ToDouble(steps - phasePlateAge) / System.Convert.ToDouble(steps);
-                            double wearFactor = System.Convert.ToDouble(phasePlateAge) / System.Convert.ToDouble(steps);
-                            b[m, q] = Coef_b[m, q, phasePlate - 1] * growthFactor;
-                            b[m, q] = b[m, q] + Coef_b[m, q, phasePlate] * wearFactor;
+                            double previousPlateWeight = System.Convert.ToDouble(steps - phasePlateAge) / System.Convert.ToDouble(steps);
+                            double currentPlateWeight = System.Convert.ToDouble(phasePlateAge) / System.Convert.ToDouble(steps);
+                            b[m, q] = Coef_b[m, q, phasePlate - 1] * previousPlateWeight;
+                            b[m, q] = b[m, q] + Coef_b[m, q, phasePlate] * currentPlateWeight;
                             
-                            kVi[m, q] = kV[m, q, phasePlate - 1] * growthFactor;
-                            kVi[m, q] = kVi[m, q] + kV[m, q, phasePlate] * wearFactor;
+                            kVi[m, q] = kV[m, q, phasePlate - 1] * previousPlateWeight;
+                            kVi[m, q] = kVi[m, q] + kV[m, q, phasePlate] * currentPlateWeight;
                         }
                     }
                 }

@@ -25,7 +25,7 @@ namespace WindowsFormsApplication1
         /// altitude: linear between rows, the end row's value beyond either end. The table holds
         /// the strength itself, so Cn2 is not used.
         /// </summary>
-        public static double TrubStrengthFromTable(double Cn2, double altitude, double[,] table)
+        public static double TurbStrengthFromTable(double Cn2, double altitude, double[,] table)
         {
             int last = table.GetLength(0) - 1;
             if (altitude <= table[0, 0]) return table[0, 1];
