@@ -17,18 +17,18 @@ namespace WindowsFormsApplication1 {
             {
                 // One integration slice per roughly 10 m of altitude change, with at least one
                 // slice so a horizontal path still integrates.
-                int nTert = Convert.ToInt32(Math.Round(Math.Abs(targetAlt - sourceAlt) / 10.0));
-                if (nTert < 1) nTert = 1;
-                double deltaZ = L / nTert;  // distance to propagation in the next loop
+                int slices = Convert.ToInt32(Math.Round(Math.Abs(targetAlt - sourceAlt) / 10.0));
+                if (slices < 1) slices = 1;
+                double deltaZ = L / slices;  // distance to propagation in the next loop
                 double z = 0.0;  // z coordinate as the beam propagation
                 double cn2 = 0.0;
                 double alt = 0.0;
-                double deltaAlt = (targetAlt - sourceAlt) / nTert;
-                // The loop runs nTert+1 times, so both the source and the target ends are sampled;
+                double deltaAlt = (targetAlt - sourceAlt) / slices;
+                // The loop runs slices+1 times, so both the source and the target ends are sampled;
                 // this rectangle sum counts one extra slice of width deltaZ.
-                for (int it = 0; it <= nTert; it++)
+                for (int it = 0; it <= slices; it++)
                 {
-                    z = (double)it / nTert * L;
+                    z = (double)it / slices * L;
                     alt = sourceAlt + deltaAlt * it;
                     // A TurbModel other than the two named ones leaves cn2 at 0, so the result is
                     // 0.
@@ -254,16 +254,16 @@ namespace WindowsFormsApplication1 {
 
         private bool InputSymmetry()
         {
-            bool symetryExp = false;
+            bool symmetric = false;
             if (BeamletType != FlatTopRectangular &&  BeamletType != PlanarWaveguide)
             {
                 // The radial-only (Q = 0) solution is used only for one circular non-hex aperture,
                 // where the field has no angular dependence.
-                if (BeamletRings == 0 && !IF.isHexSubaperture(BeamletType)) symetryExp = true;
-                else symetryExp = false;
+                if (BeamletRings == 0 && !IF.isHexSubaperture(BeamletType)) symmetric = true;
+                else symmetric = false;
             }
-            else symetryExp = false;
-            return symetryExp;
+            else symmetric = false;
+            return symmetric;
         }
 
         private double FillFactor()

@@ -30,7 +30,7 @@ namespace WindowsFormsApplication1
             this.step3ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.AdvOptToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.chooseTargetBucketSizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.manualQToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.resolutionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.useRandomInputsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -93,7 +93,7 @@ namespace WindowsFormsApplication1
             this.label_SPGD_Prop_Count = new System.Windows.Forms.Label();
             this.label38 = new System.Windows.Forms.Label();
             this.numericUpDown_SPGD_Iterations = new System.Windows.Forms.NumericUpDown();
-            this.radioButton_SPDG_No = new System.Windows.Forms.RadioButton();
+            this.radioButton_SPGD_No = new System.Windows.Forms.RadioButton();
             this.radioButton_SPGD_Yes = new System.Windows.Forms.RadioButton();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.groupBox13 = new System.Windows.Forms.GroupBox();
@@ -405,7 +405,7 @@ namespace WindowsFormsApplication1
             // AdvOptToolStripMenuItem
             // 
             this.AdvOptToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ToolStripMenuItem,
+            this.chooseTargetBucketSizeToolStripMenuItem,
             this.manualQToolStripMenuItem,
             this.resolutionToolStripMenuItem,
             this.useRandomInputsToolStripMenuItem,
@@ -417,12 +417,12 @@ namespace WindowsFormsApplication1
             this.AdvOptToolStripMenuItem.Text = "Advanced &Settings";
             this.AdvOptToolStripMenuItem.DropDownOpened += new System.EventHandler(this.AdvOptToolStripMenuItem_DropDownOpened);
             // 
-            // ToolStripMenuItem
+            // chooseTargetBucketSizeToolStripMenuItem
             // 
-            this.ToolStripMenuItem.Name = "ToolStripMenuItem";
-            this.ToolStripMenuItem.Size = new System.Drawing.Size(277, 22);
-            this.ToolStripMenuItem.Text = "Choose Target Bucket Size";
-            this.ToolStripMenuItem.Click += new System.EventHandler(this.ToolStripMenuItem_Click_1);
+            this.chooseTargetBucketSizeToolStripMenuItem.Name = "chooseTargetBucketSizeToolStripMenuItem";
+            this.chooseTargetBucketSizeToolStripMenuItem.Size = new System.Drawing.Size(277, 22);
+            this.chooseTargetBucketSizeToolStripMenuItem.Text = "Choose Target Bucket Size";
+            this.chooseTargetBucketSizeToolStripMenuItem.Click += new System.EventHandler(this.chooseTargetBucketSizeToolStripMenuItem_Click);
             // 
             // manualQToolStripMenuItem
             // 
@@ -850,7 +850,7 @@ namespace WindowsFormsApplication1
             this.groupBox8.Controls.Add(this.label_SPGD_Prop_Count);
             this.groupBox8.Controls.Add(this.label38);
             this.groupBox8.Controls.Add(this.numericUpDown_SPGD_Iterations);
-            this.groupBox8.Controls.Add(this.radioButton_SPDG_No);
+            this.groupBox8.Controls.Add(this.radioButton_SPGD_No);
             this.groupBox8.Controls.Add(this.radioButton_SPGD_Yes);
             this.groupBox8.ForeColor = System.Drawing.Color.Black;
             this.groupBox8.Location = new System.Drawing.Point(6, 371);
@@ -1038,19 +1038,19 @@ namespace WindowsFormsApplication1
             0});
             this.numericUpDown_SPGD_Iterations.ValueChanged += new System.EventHandler(this.numericUpDown_SPGD_Iterations_ValueChanged);
             // 
-            // radioButton_SPDG_No
+            // radioButton_SPGD_No
             // 
-            this.radioButton_SPDG_No.AutoSize = true;
-            this.radioButton_SPDG_No.Checked = true;
-            this.radioButton_SPDG_No.ForeColor = System.Drawing.Color.Black;
-            this.radioButton_SPDG_No.Location = new System.Drawing.Point(62, 30);
-            this.radioButton_SPDG_No.Name = "radioButton_SPDG_No";
-            this.radioButton_SPDG_No.Size = new System.Drawing.Size(39, 17);
-            this.radioButton_SPDG_No.TabIndex = 1;
-            this.radioButton_SPDG_No.TabStop = true;
-            this.radioButton_SPDG_No.Text = "No";
-            this.radioButton_SPDG_No.UseVisualStyleBackColor = true;
-            this.radioButton_SPDG_No.CheckedChanged += new System.EventHandler(this.radioButton_SPDG_No_CheckedChanged_1);
+            this.radioButton_SPGD_No.AutoSize = true;
+            this.radioButton_SPGD_No.Checked = true;
+            this.radioButton_SPGD_No.ForeColor = System.Drawing.Color.Black;
+            this.radioButton_SPGD_No.Location = new System.Drawing.Point(62, 30);
+            this.radioButton_SPGD_No.Name = "radioButton_SPGD_No";
+            this.radioButton_SPGD_No.Size = new System.Drawing.Size(39, 17);
+            this.radioButton_SPGD_No.TabIndex = 1;
+            this.radioButton_SPGD_No.TabStop = true;
+            this.radioButton_SPGD_No.Text = "No";
+            this.radioButton_SPGD_No.UseVisualStyleBackColor = true;
+            this.radioButton_SPGD_No.CheckedChanged += new System.EventHandler(this.radioButton_SPGD_No_CheckedChanged_1);
             // 
             // radioButton_SPGD_Yes
             // 

@@ -46,7 +46,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Radial sample counts for each resolution setting. The full Cartesian side is 2*N-1, so
-        /// 101 gives 201 points. These four values must stay distinct, because findResution maps a
+        /// 101 gives 201 points. These four values must stay distinct, because findResolution maps a
         /// radial length back to a resolution name.
         /// </summary>
         private static int LowResRadDim = 51;
@@ -484,17 +484,17 @@ namespace WindowsFormsApplication1
             {
                 decreaseResolutionByOneStep();
                 setRadialDimensions(Resolution);
-                findResution();
+                findResolution();
                 Problem = true; 
             }
             while (RadialVectorLen < LowResRadDim || RadialVectorLenAtTarget < LowResRadDim)
             {
                 increaseResolutionByOneStep();
                 setRadialDimensions(Resolution);
-                findResution();
+                findResolution();
                 Problem = true;
             }
-            findResution();
+            findResolution();
             if (Problem)
                 MessageBox.Show("This resolution was too high or too low for current settings so I changed it.", Warning);
         }//testAndResetResolution
@@ -600,10 +600,10 @@ namespace WindowsFormsApplication1
             //out of bounds, so we need to correct them.
             if (Problem)
                 MessageBox.Show("The target window dimension was not correct for this resolution so I changed it.", Warning);
-            findResution();
+            findResolution();
         }
 
-        private void findResution()
+        private void findResolution()
         {
             // The name follows the smaller of the two lengths: 201 and 101 give "Normal". If no
             // length matches, Resolution is left unchanged.

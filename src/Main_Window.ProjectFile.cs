@@ -113,7 +113,7 @@ namespace WindowsFormsApplication1
                                 {
                                     Max_RadiusAtTarget = Max_Radius;
                                     RadialVectorLenAtTarget = RadialVectorLen;
-                                    findResution();
+                                    findResolution();
                                     old_rVectorLenAtTarget = RadialVectorLenAtTarget;
                                     DimensionCommonArrays();
                                 }
@@ -332,7 +332,7 @@ namespace WindowsFormsApplication1
                                 }
                                 else
                                 {
-                                    radioButton_SPDG_No.Checked = true;
+                                    radioButton_SPGD_No.Checked = true;
                                 }
                                 if (LinearIntensity) radioButton_LinearI.Checked = true;
                                 else radioButton_NonLinearI.Checked = true;

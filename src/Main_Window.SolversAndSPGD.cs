@@ -603,25 +603,25 @@ namespace WindowsFormsApplication1
                         MessageBox.Show("I'm sorry but you must be a licensed user to do this.", Notice);
                         // Checking No raises its own handler. With SPGD still false, that handler
                         // does nothing.
-                        radioButton_SPDG_No.Checked = true;
+                        radioButton_SPGD_No.Checked = true;
                         return;
                     }
                     if (radioButton_Fraunhofer.Checked || radioButton_Fresnel.Checked)
                     {
                         MessageBox.Show("This option cannot be used with Fresnel or Fraunhofer solutions.", Notice);
-                        radioButton_SPDG_No.Checked = true;
+                        radioButton_SPGD_No.Checked = true;
                         return;
                     }
                     if (BeamletType == FlatTopRectangular || BeamletType == PlanarWaveguide)
                     {
                         MessageBox.Show("This option cannot be used with rectangular or planar waveguide subapertures.", Notice);
-                        radioButton_SPDG_No.Checked = true;
+                        radioButton_SPGD_No.Checked = true;
                         return;
                     }
                     if (UsingImportedField)
                     {
                         MessageBox.Show("This option cannot be used when the input is an imported Field.", Notice);
-                        radioButton_SPDG_No.Checked = true;
+                        radioButton_SPGD_No.Checked = true;
                         return;
                     }
                     if (Cn2 == 0.0)
@@ -702,9 +702,9 @@ namespace WindowsFormsApplication1
                 }
             }
         }
-        private void radioButton_SPDG_No_CheckedChanged_1(object sender, EventArgs e)
+        private void radioButton_SPGD_No_CheckedChanged_1(object sender, EventArgs e)
         {
-            if (radioButton_SPDG_No.Checked)
+            if (radioButton_SPGD_No.Checked)
             {
                 if (SPGD)
                 {

@@ -667,7 +667,7 @@ namespace WindowsFormsApplication1
         // This method returns a matrix with exp(1i*k*Theta)
         public Complex[,] ExpFourier(int Qq, ref double[] AngleVector)
         {
-            double boundry = AngleVector[1];
+            double boundary = AngleVector[1];
             Complex[] kTheta = MM.Exp(MM.Mult(CM.i, AngleVector));
             // The powers start at exponent -Qq-1 and are multiplied by kTheta before each column
             // is stored. This makes column q hold exponent q-Qq, running from -Qq to +Qq.
@@ -679,12 +679,12 @@ namespace WindowsFormsApplication1
 
             // Each column is scaled by AngleVector[1]/(2*pi), the angular step if the vector
             // begins at 0.
-            double boundryOver2Pi = boundry / (2 * Math.PI);
+            double boundaryOver2Pi = boundary / (2 * Math.PI);
 
             for (int q = 0; q <= 2 * Qq; q++)
             {
                 eToTheQ = MM.MultEbyE(ref eToTheQ, ref kTheta);
-                dummyVector = MM.Mult(boundryOver2Pi, ref eToTheQ);
+                dummyVector = MM.Mult(boundaryOver2Pi, ref eToTheQ);
                 MM.InsertColumn(ref expFourierTransform, ref dummyVector, q);
             }
 
@@ -727,7 +727,7 @@ namespace WindowsFormsApplication1
                 }
 
                 int max_RadialVectorLen = largest(RadialVectorLenAtTarget, RadialVectorLen);
-                double deltaSqar2PiForv2 = Math.Pow(((Delta * 2 * Math.PI) / Wavelength), 2);
+                double delta_r_k_2 = Math.Pow(((Delta * 2 * Math.PI) / Wavelength), 2);
                 double gamma = 4 * 2 * Math.PI * n0 * Math.Pow(Delta, 2) / (Wavelength * Delta_z);
 
                 double deltaAlt = TargetAltitude - SourceAltitude;
@@ -754,7 +754,7 @@ namespace WindowsFormsApplication1
                     }
 
                     generateNewIndexMatrix(max_RadialVectorLen, CnT);
-                    findCoefficients(deltaSqar2PiForv2, gamma, q, i, ref IndexMatrix_Radial);
+                    findCoefficients(delta_r_k_2, gamma, q, i, ref IndexMatrix_Radial);
 
                     // This copies the square Cartesian screen of size 2L-1, where L is the larger
                     // radial length.
@@ -778,11 +778,11 @@ namespace WindowsFormsApplication1
         {
 
             int max_RadialVectorLen = largest(RadialVectorLenAtTarget, RadialVectorLen);
-            double deltaSqar2PiForv2 = Math.Pow(((Delta * 2 * Math.PI) / Wavelength), 2);
+            double delta_r_k_2 = Math.Pow(((Delta * 2 * Math.PI) / Wavelength), 2);
             double gamma = 4 * 2 * Math.PI * n0 * Math.Pow(Delta, 2) / (Wavelength * Delta_z);
             double[,] dummyMatrix = new double[max_RadialVectorLen, AngleVectorLen];
             MM.Initialize(ref dummyMatrix, n0);
-            findCoefficients(deltaSqar2PiForv2, gamma, q, 0, ref dummyMatrix);
+            findCoefficients(delta_r_k_2, gamma, q, 0, ref dummyMatrix);
             MM.Initialize(ref IndexMatrix, n0);
             NeedNewCoefficients = false;
 
@@ -790,10 +790,10 @@ namespace WindowsFormsApplication1
 
         private void generateNewCoeffWithTurb(int q)
         {
-            double deltaSqar2PiForv2 = Math.Pow(((Delta * 2 * Math.PI) / Wavelength), 2);
+            double delta_r_k_2 = Math.Pow(((Delta * 2 * Math.PI) / Wavelength), 2);
             double gamma = 4 * 2 * Math.PI * n0 * Math.Pow(Delta, 2) / (Wavelength * Delta_z);
 
-            findCoefficients(deltaSqar2PiForv2, gamma, q, 0, ref IndexMatrix_Radial);
+            findCoefficients(delta_r_k_2, gamma, q, 0, ref IndexMatrix_Radial);
             NeedNewCoefficients = false;
         }
 

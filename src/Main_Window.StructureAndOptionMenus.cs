@@ -313,7 +313,7 @@ namespace WindowsFormsApplication1
             }
             // The old range, step, Cn2 and coherence are kept so the second try block can tell
             // whether turbulence must be rebuilt.
-            double ord = Cn2; double ozd = Z; double ozzd = Delta_z; bool ocoh = Coherent;
+            double oldCn2 = Cn2; double oldZ = Z; double oldDelta_z = Delta_z; bool oldCoherent = Coherent;
             step3ToolStripMenuItem.BackColor = Color.DarkGray;
             Propagate PropSubDialog = new Propagate(Z, Delta_z, Cn2, Averages, Registered, SPGD, Coherent);
             if (PropSubDialog.ShowDialog() == DialogResult.OK)
@@ -377,7 +377,7 @@ namespace WindowsFormsApplication1
                     }
                     // A focused beam's input phase depends on the range, so it must be rebuilt
                     // whenever Z changes.
-                    if (FocusBeam && ozd != Z && !SPGD)
+                    if (FocusBeam && oldZ != Z && !SPGD)
                     {
                         GenerateNoiseVectors();
                         if (!UsingImportedField) createInputField(-1, true, FocusBeam);//only run if focused
@@ -385,7 +385,7 @@ namespace WindowsFormsApplication1
                     // Turbulence is regenerated only when one of the four propagation inputs
                     // actually changed. On the HE_BPM solver, Q is recalculated first, because the
                     // new turbulence is sized by Q.
-                    if ((ord != Cn2 || ozd != Z || ozzd != Delta_z || ocoh != Coherent) && !SPGD)
+                    if ((oldCn2 != Cn2 || oldZ != Z || oldDelta_z != Delta_z || oldCoherent != Coherent) && !SPGD)
                     {
                         this.Invalidate();
                         if (SolutionType == HE_BPM && !UsingImportedField)
@@ -396,7 +396,7 @@ namespace WindowsFormsApplication1
                     }
                     // During target-in-the-loop control, the output is cleared and redrawn only
                     // when coherence changed.
-                    if (!SPGD || (SPGD && Coherent != ocoh))//regenerate
+                    if (!SPGD || (SPGD && Coherent != oldCoherent))//regenerate
                     {
                         DrawIndexImage(true); clearOutput();
                         FirstLoop = true;
@@ -474,7 +474,7 @@ namespace WindowsFormsApplication1
             }
         }//end advanced options menu open
 
-        private void ToolStripMenuItem_Click_1(object sender, EventArgs e)  //manual spot size 
+        private void chooseTargetBucketSizeToolStripMenuItem_Click(object sender, EventArgs e)  //manual spot size 
         {
             if (SPGD && !Pause) return;//testing....purpose is to freeze calculations and screen while conducting a test
             ManualSpotSize ManualSpotSizeSubDialog = new ManualSpotSize(ManSpotSize, this.ManualSpotSize, BucketXOffset);

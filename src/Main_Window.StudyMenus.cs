@@ -1058,7 +1058,7 @@ namespace WindowsFormsApplication1
                 freezeTurbulenceToolStripMenuItem.Text = "Unfreeze Turbulence";
 
                 timer_Propagation.Enabled = false; // Stop trying to propagate every 50 ms since m_bitmap1 will not update then.
-                ParametricStudyType = "None"; radioButton_SPDG_No.Checked = true; Averages = 1; label_Averages.Text = "1"; // No studies should be running and no averaging.
+                ParametricStudyType = "None"; radioButton_SPGD_No.Checked = true; Averages = 1; label_Averages.Text = "1"; // No studies should be running and no averaging.
                 // While frozen, no new turbulence is generated. Unfreezing requests a fresh
                 // realisation on the next propagation.
                 NeedNewTurbulence = false;

@@ -25,7 +25,7 @@ namespace WindowsFormsApplication1
         private ToolStripMenuItem circularBeamletsToolStripMenuItem;
         private ToolStripMenuItem rectangularBeamletsToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem2;
-        private ToolStripMenuItem ToolStripMenuItem;
+        private ToolStripMenuItem chooseTargetBucketSizeToolStripMenuItem;
         private ToolStripMenuItem manualQToolStripMenuItem;
         private Timer timer_Phase_Plates;
         private ToolStripMenuItem resolutionToolStripMenuItem;
@@ -93,7 +93,7 @@ namespace WindowsFormsApplication1
         private Label label_SPGD_Prop_Count;
         private Label label38;
         private NumericUpDown numericUpDown_SPGD_Iterations;
-        private RadioButton radioButton_SPDG_No;
+        private RadioButton radioButton_SPGD_No;
         private RadioButton radioButton_SPGD_Yes;
         private GroupBox groupBox1;
         private GroupBox groupBox13;

@@ -25,7 +25,7 @@ public class OptionTests
                 d.textBox_SpotDiameter0.Text = "0.3";
                 d.textBox_SpotDiameter1.Text = "0.3";
             })))
-                Ui.Call(w, "ToolStripMenuItem_Click_1");
+                Ui.Call(w, "chooseTargetBucketSizeToolStripMenuItem_Click");
             Assert.True(Ui.Get<Label>(w, "label_ManualSpotSize").Visible);
             Assert.Equal(new[] { 0.3, 0.3 }, Ui.Get<double[]>(w, "ManualSpotSize"));
             Assert.True(double.Parse(Ui.Text(w, "label_PIB_Calculated")) > double.Parse(before));
