@@ -33,39 +33,39 @@ namespace WindowsFormsApplication1
         /// </summary>
         private Complex FourierTransformForHex(double Xo, double Yo)
         {
-            Complex complex = new Complex(0.0, 0.0);
-            double num6 = 1.0 / (this.Wavelength * this.Z);
+            Complex sum = new Complex(0.0, 0.0);
+            double inverseLambdaZ = 1.0 / (this.Wavelength * this.Z);
             // Half-width in grid steps. For example, width 0.01 with Delta 0.001 gives 5, so i
             // runs from -5 to 4 because the upper bound is exclusive.
-            int num5 = Convert.ToInt32((double) (((this.HexApertureWidth / 2.0) / this.Delta)));
-            int num3 = 0;
-            double num4 = 0.0;
-            // 0.5235987755982988 is π/6, so this is the width times tan 30°.
-            double width = this.HexApertureWidth * Math.Tan(0.5235987755982988);
-            for (int i = -num5; i < num5; i++)
+            int halfWidthSteps = Convert.ToInt32(this.HexApertureWidth / 2.0 / this.Delta);
+            int radiusSteps = 0;
+            double radius = 0.0;
+            // π/6 is 30°, so this is the width times tan 30°.
+            double width = this.HexApertureWidth * Math.Tan(Math.PI / 6);
+            for (int i = -halfWidthSteps; i < halfWidthSteps; i++)
             {
                 double xa = i * this.Delta;
                 // The column half-height shrinks linearly with |xa| and reaches zero at |xa| =
                 // HexApertureWidth.
-                int num8 = Convert.ToInt32((double) ((width * (1.0 - (Math.Abs(xa) / this.HexApertureWidth))) / this.Delta));
-                for (int j = -num8; j <= num8; j++)
+                int halfHeightSteps = Convert.ToInt32(width * (1.0 - Math.Abs(xa) / this.HexApertureWidth) / this.Delta);
+                for (int j = -halfHeightSteps; j <= halfHeightSteps; j++)
                 {
                     double ya = j * this.Delta;
-                    // The radius is rounded to whole grid steps, so num4 is always an integer
+                    // The radius is rounded to whole grid steps, so radius is always an integer
                     // multiple of Delta.
-                    num3 = Convert.ToInt32(Math.Sqrt((double) ((i * i) + (j * j))));
-                    num4 = num3 * this.Delta;
+                    radiusSteps = Convert.ToInt32(Math.Sqrt(i * i + j * j));
+                    radius = radiusSteps * this.Delta;
                     // Points beyond radius width are skipped. Amplitude still applies its own
                     // hexagon test.
-                    if (num4 <= width)
+                    if (radius <= width)
                     {
-                        complex = complex + (((this.Amplitude(xa, ya, num4) * this.Delta) * this.Delta) * CM.Exp((((CM.i * -2.0) * 3.1415926535897931) * num6) * ((Xo * xa) + (Yo * ya))));
+                        sum = sum + (((this.Amplitude(xa, ya, radius) * this.Delta) * this.Delta) * CM.Exp((((CM.i * -2.0) * Math.PI) * inverseLambdaZ) * ((Xo * xa) + (Yo * ya))));
                     }
                 }
             }
             // The 1/(λZ) Fraunhofer prefactor, applied once after the sum rather than per term.
-            complex *= num6;
-            return complex;
+            sum *= inverseLambdaZ;
+            return sum;
         }
 
         /// <summary>
@@ -74,12 +74,12 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double Amplitude(double xa, double ya, double ra)
         {
-            double num = 0.0;
+            double amplitude = 0.0;
             if (this.BeamletType == GaussianCircular)
             {
                 if (ra <= this.SubapertureRadius)
                 {
-                    num = Math.Exp((double) -((ra * ra) / (this.WaistRadius * this.WaistRadius)));
+                    amplitude = Math.Exp(-(ra * ra) / (this.WaistRadius * this.WaistRadius));
                 }
             }
             else if (this.BeamletType == PlanarWaveguide)
@@ -88,28 +88,28 @@ namespace WindowsFormsApplication1
                 {
                     // The waveguide profile is Gaussian in ya only. The cut-off still compares ra
                     // against half of RectHeight.
-                    num = Math.Exp((double) -((ya * ya) / (this.WaistRadius * this.WaistRadius)));
+                    amplitude = Math.Exp(-(ya * ya) / (this.WaistRadius * this.WaistRadius));
                 }
             }
             else if (this.BeamletType == FlatTopCircular)
             {
                 if (ra <= this.SubapertureRadius)
                 {
-                    num = 1.0;
+                    amplitude = 1.0;
                 }
             }
             else if (this.BeamletType == GaussianHex)
             {
                 if (this.IF.isInsideHexagonal(xa, ya, this.HexApertureWidth))
                 {
-                    num = Math.Exp((double) -((ra * ra) / (this.WaistRadius * this.WaistRadius)));
+                    amplitude = Math.Exp(-(ra * ra) / (this.WaistRadius * this.WaistRadius));
                 }
             }
             else if ((this.BeamletType == FlatTopHex) && this.IF.isInsideHexagonal(xa, ya, this.HexApertureWidth))
             {
-                num = 1.0;
+                amplitude = 1.0;
             }
-            return num;
+            return amplitude;
         }
 
         /// <summary>
@@ -118,29 +118,29 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double SemiHexAmplitude(double xa, double ya, double ra, int n)
         {
-            double num = 0.0;
+            double amplitude = 0.0;
             if (this.BeamletType == GaussianSemiHex3)
             {
                 if (this.IF.isInsideSemiHexagonal3(xa, ya, this.HexApertureWidth, n, this.HexLensDiameter))
                 {
-                    num = Math.Exp((double) -((ra * ra) / (this.WaistRadius * this.WaistRadius)));
+                    amplitude = Math.Exp(-(ra * ra) / (this.WaistRadius * this.WaistRadius));
                 }
             }
             else if (this.BeamletType == GaussianSemiHex7)
             {
                 if (this.IF.isInsideSemiHexagonal7(xa, ya, this.HexApertureWidth, n, this.HexLensDiameter))
                 {
-                    num = Math.Exp((double) -((ra * ra) / (this.WaistRadius * this.WaistRadius)));
+                    amplitude = Math.Exp(-(ra * ra) / (this.WaistRadius * this.WaistRadius));
                 }
             }
             else if (this.BeamletType == GaussianSemiHex19)
             {
                 if (this.IF.isInsideSemiHexagonal19(xa, ya, this.HexApertureWidth, n, this.HexLensDiameter))
                 {
-                    num = Math.Exp((double) -((ra * ra) / (this.WaistRadius * this.WaistRadius)));
+                    amplitude = Math.Exp(-(ra * ra) / (this.WaistRadius * this.WaistRadius));
                 }
             }
-            return num;
+            return amplitude;
         }
 
         private void imageBox1_DoubleClick_1(object sender, EventArgs e)
@@ -220,8 +220,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double findPercentPowerInLobe(double ratio, ref double[,] CartIntensity)
         {
-            double[] singleData = new double[2];
-            singleData = MM.Mult(this.SpotSize, ratio);
+            double[] singleData = MM.Mult(this.SpotSize, ratio);
             this.findPowerInTargetPlane(this.Power);
             return this.findPercentPowerInBucket(singleData, ref CartIntensity);
         }
@@ -230,63 +229,62 @@ namespace WindowsFormsApplication1
         {
             // Intensity falls as exp(-2·AirLoss·Z). For example, AirLoss 1e-4 and Z 1000 give
             // e^-0.2 ≈ 0.819 of p.
-            this.PowerInTargetPlane = p * Math.Exp((double) (((-2.0 * this.AirLoss) * this.Z)));
+            this.PowerInTargetPlane = p * Math.Exp(-2.0 * this.AirLoss * this.Z);
         }
 
         private void displayPowerInBucket(double percentPowerInBucket)
         {
-            double num2 = 0.0;
+            double powerInBucket = 0.0;
             // The percent is shown as a fraction. For example, 45.3 shows as 0.4530.
             this.label_PIB_Calculated.Text = string.Format("{0:0.0000}", percentPowerInBucket / 100.0);
             if (!this.PIBBasedOnSource)
             {
-                num2 = (percentPowerInBucket / 100.0) * this.PowerInOutputWindow;
+                powerInBucket = (percentPowerInBucket / 100.0) * this.PowerInOutputWindow;
             }
             else
             {
-                num2 = (percentPowerInBucket / 100.0) * this.PowerInTargetPlane;
+                powerInBucket = (percentPowerInBucket / 100.0) * this.PowerInTargetPlane;
             }
-            this.label_PIB_Calculated_Watts.Text = string.Format("{0:0.00E00}", num2) + " Watts";
+            this.label_PIB_Calculated_Watts.Text = string.Format("{0:0.00E00}", powerInBucket) + " Watts";
             // Photon rate is P·λ/(h·c).
-            double num3 = (num2 * this.Wavelength) / (PlancksConstant * SpeedOfLight);
-            this.label_PhotonsPerSec.Text = string.Format("{0:0.00E00}", num3) + " Photons per sec.";
+            double photonsPerSecond = (powerInBucket * this.Wavelength) / (PlancksConstant * SpeedOfLight);
+            this.label_PhotonsPerSec.Text = string.Format("{0:0.00E00}", photonsPerSecond) + " Photons per sec.";
         }
 
         private double findPercentPowerInBucket(double[] spotSize, ref double[,] CartIntensity)
         {
-            double num = 0.0;
-            double num2 = 0.0;
-            double[] numArray = new double[] { 2.0 * this.Max_RadiusAtTarget, 2.0 * this.Max_RadiusAtTarget };
+            double percent = 0.0;
+            double powerInSpot = 0.0;
             // Intensity sums become watts after dividing by 2·Impedance, the same conversion used
             // in findOutputPower.
-            double num3 = 2.0 * this.Impedance;
+            double twiceImpedance = 2.0 * this.Impedance;
             this.PowerInOutputWindow = this.findOutputPower(ref CartIntensity);
             // The spot-size warning is passed in once and then cleared, so it can appear at most
             // once until DisplaySpotSizeWarning is set again.
-            num2 = MM.PowerInSpot(ref CartIntensity, spotSize, this.RadialVectorAtTarget[1], this.Max_RadiusAtTarget, this.BucketXOffset, this.DisplaySpotSizeWarning) / num3;
+            powerInSpot = MM.PowerInSpot(ref CartIntensity, spotSize, this.RadialVectorAtTarget[1], this.Max_RadiusAtTarget, this.BucketXOffset, this.DisplaySpotSizeWarning) / twiceImpedance;
             this.DisplaySpotSizeWarning = false;
             // With zero power in the window the share is 0, which avoids dividing by zero.
             if (this.PowerInOutputWindow > 0.0)
             {
                 if (!this.PIBBasedOnSource)
                 {
-                    num = (100.0 * num2) / this.PowerInOutputWindow;
+                    percent = (100.0 * powerInSpot) / this.PowerInOutputWindow;
                 }
                 else
                 {
-                    num = (100.0 * num2) / this.PowerInTargetPlane;
+                    percent = (100.0 * powerInSpot) / this.PowerInTargetPlane;
                 }
             }
             else
             {
-                num = 0.0;
+                percent = 0.0;
             }
             // Clamped because numerical sums can exceed the reference power.
-            if (num > 100.0)
+            if (percent > 100.0)
             {
-                num = 100.0;
+                percent = 100.0;
             }
-            return num;
+            return percent;
         }
 
         /// <summary>
@@ -295,16 +293,13 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double findOutputPower(ref double[,] CartIntensity)
         {
-            double num = 0.0;
-            num = MM.PowerInBeam(ref CartIntensity, this.RadialVectorAtTarget[1]) / (2.0 * this.Impedance);
-            double num2 = 0.0;
-            if (num > this.PowerInTargetPlane)
+            double outputPower = MM.PowerInBeam(ref CartIntensity, this.RadialVectorAtTarget[1]) / (2.0 * this.Impedance);
+            if (outputPower > this.PowerInTargetPlane)
             {
-                num2 = this.PowerInTargetPlane;
-                CartIntensity = MM.Mult(CartIntensity, this.PowerInTargetPlane / num);
-                return num2;
+                CartIntensity = MM.Mult(CartIntensity, this.PowerInTargetPlane / outputPower);
+                return this.PowerInTargetPlane;
             }
-            return num;
+            return outputPower;
         }
 
         /// <summary>
@@ -313,37 +308,37 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void AdjustInputPowerLevel(bool oneSubaperture)
         {
-            double num2;
-            int num4 = 0;
+            double intensityFactor;
+            int obscuredSubapertures = 0;
             if (this.Obscuration && (this.N > 1))
             {
-                num4 = this.IF.NumberOfSubapertures(this.BeamletRingsInObscuration, this.RoF_Beamlets);
+                obscuredSubapertures = this.IF.NumberOfSubapertures(this.BeamletRingsInObscuration, this.RoF_Beamlets);
             }
-            double num3 = MM.PowerInBeam(ref this.InXYIntensity, this.Delta) / (2.0 * this.Impedance);
-            double num = 0.0;
+            double inputPower = MM.PowerInBeam(ref this.InXYIntensity, this.Delta) / (2.0 * this.Impedance);
+            double share = 0.0;
             // One subaperture gets 1/N of the power. Under obscuration the covered subapertures
             // are excluded. For example, N = 19 with 7 covered gives 1/12.
             if (oneSubaperture && (this.N > 1))
             {
                 if (!this.Obscuration)
                 {
-                    num = 1.0 / Convert.ToDouble(this.N);
+                    share = 1.0 / Convert.ToDouble(this.N);
                 }
                 else
                 {
-                    num = 1.0 / ((double) (this.N - num4));
+                    share = 1.0 / (this.N - obscuredSubapertures);
                 }
             }
             else
             {
-                num = 1.0;
+                share = 1.0;
             }
-            num2 = this.Power / num3;
+            intensityFactor = this.Power / inputPower;
             // Field amplitude scales with the square root of the intensity factor.
-            double num5 = Math.Sqrt((double) (num2 * num));
-            this.InputField = MM.Mult(ref this.InputField, num5);
-            this.InputField_Radial = MM.Mult(ref this.InputField_Radial, num5);
-            this.InXYIntensity = MM.Mult(ref this.InXYIntensity, num2 * num);
+            double fieldFactor = Math.Sqrt(intensityFactor * share);
+            this.InputField = MM.Mult(ref this.InputField, fieldFactor);
+            this.InputField_Radial = MM.Mult(ref this.InputField_Radial, fieldFactor);
+            this.InXYIntensity = MM.Mult(ref this.InXYIntensity, intensityFactor * share);
             this.findPowerInTargetPlane(this.Power);
         }
 
@@ -353,25 +348,25 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double OutputPowerLevelF()
         {
-            double num = 0.0;
+            double level = 0.0;
             double val = MM.Max(ref this.InXYIntensity);
-            double num2 = Math.Sqrt(val);
+            double peakField = Math.Sqrt(val);
             if (((this.BeamletRings == 0) && this.Obscuration) && (this.BeamletType == GaussianCircular))
             {
                 // A centrally obscured Gaussian peaks at the obscuration edge. Multiplying by
                 // exp((r0/w)²) recovers the on-axis value.
-                num2 *= Math.Exp((double) Math.Pow(this.ObscurationRadius / this.WaistRadius, 2.0));
+                peakField *= Math.Exp(Math.Pow(this.ObscurationRadius / this.WaistRadius, 2.0));
             }
-            double num3 = MM.PowerInBeam(ref this.InXYIntensity, this.Delta) / (2.0 * this.Impedance);
+            double inputPower = MM.PowerInBeam(ref this.InXYIntensity, this.Delta) / (2.0 * this.Impedance);
             // Field decays at half the intensity rate, exp(-AirLoss·Z).
-            double num4 = Math.Exp((double) (-1.0 * this.AirLoss) * this.Z);
-            num = num2 * num4 * Math.Sqrt(this.Power / num3);
+            double attenuation = Math.Exp(-1.0 * this.AirLoss * this.Z);
+            level = peakField * attenuation * Math.Sqrt(this.Power / inputPower);
             if (this.IF.isSemiHexSubaperture(this.BeamletType))
             {
                 // Semi-hex types return only the attenuation factor.
-                num = num4;
+                level = attenuation;
             }
-            return num;
+            return level;
         }
 
         private void button_Propagate_Click_1(object sender, EventArgs e)
@@ -421,7 +416,7 @@ namespace WindowsFormsApplication1
             // Disabling triggers the EnabledChanged handler, which shows "Wait" and the wait
             // cursor. The else branch below re-enables the button when the run is abandoned.
             this.button_Propagate.Enabled = false;
-            bool flag = false;
+            bool windowTooSmall = false;
             if (((this.ParametricStudyType != this.PIBvsN) && (this.ParametricStudyType != "Bucket Power vs N")) || this.Coherent)
             {
                 bool firstLoop;
@@ -444,26 +439,26 @@ namespace WindowsFormsApplication1
                 {
                     turb = true;
                 }
-                flag = this.calWindowTooSmall(firstLoop, turb, this.Cn2);
+                windowTooSmall = this.calWindowTooSmall(firstLoop, turb, this.Cn2);
             }
-            bool flag2 = false;
+            bool userStopped = false;
             if (((this.ParametricStudyType == this.PIBvsN) || (this.ParametricStudyType == "Bucket Power vs N")) && !this.Coherent)
             {
                 // For incoherent N studies the subaperture radius is taken as one seventh of the
                 // active radius. Half the diffraction angle times Z estimates the spot radius at
                 // the target.
-                double num = this.ApertureActiveAreaRadius / 7.0;
-                double num2 = (this.Z * this.subapertureDiffractionFullAngle(num, num)) / 2.0;
-                if (num2 > this.Max_RadiusAtTarget)
+                double subapertureRadius = this.ApertureActiveAreaRadius / 7.0;
+                double spotRadius = (this.Z * this.subapertureDiffractionFullAngle(subapertureRadius, subapertureRadius)) / 2.0;
+                if (spotRadius > this.Max_RadiusAtTarget)
                 {
                     DialogResult result = MessageBox.Show("Some energy will be outside the target window.  Do you want to continue?", "Confirm", MessageBoxButtons.YesNo);
                     if (result == DialogResult.No)
                     {
-                        flag2 = true;
+                        userStopped = true;
                     }
                     else
                     {
-                        flag2 = false;
+                        userStopped = false;
                     }
                 }
             }
@@ -474,7 +469,7 @@ namespace WindowsFormsApplication1
                 MessageBox.Show("The Fraunhofer solution type does not support random inputs.", this.Notice);
                 this.RandomNoise = false;
             }
-            if ((!flag && !flag2))
+            if ((!windowTooSmall && !userStopped))
             {
                 if (!this.SPGD && (this.ParametricStudyType == "None"))
                 {
