@@ -187,7 +187,7 @@ namespace WindowsFormsApplication1
             if (!manualActuatorValues)
             {
                 actuatorRings = IF.findActuatorRings(pistonActuators);
-                calcualteAOValuesAndDisplay();
+                calculateAOValuesAndDisplay();
             }
             // These arrays must exist before the first drawInput, and N must have been set from
             // the caller.
@@ -208,26 +208,26 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void drawInput()
         {
-            double[] x = new double[N];
-            double[] y = new double[N];
-            double[] r = new double[N];
+            double[] SPGD_Piston = new double[N];
+            double[] SPGD_Tilt = new double[N];
+            double[] SPGD_Tip = new double[N];
             
-            double[] focus_point = new double[2];
-            double[] aberration_param = new double[2];
-            double[] wavefront_correction = new double[2 * N];
-            double[] piston = new double[N];
+            double[] bucketSize = new double[2];
+            double[] jitterAngle = new double[2];
+            double[] subapertureJitterAngle = new double[2 * N];
+            double[] relativePhaseNoise = new double[N];
             // The matrix is sized one larger than MaxStrehlPhaseChanges in each direction, so
             // index MaxStrehlPhaseChanges is valid.
-            double[,] maxStrehlPhases = new double[MaxStrehlPhaseChanges + 1, MaxStrehlPhaseChanges + 1];
-            int num_maxStrehlPhases = 0;
+            double[,] strehlPhaseNoise = new double[MaxStrehlPhaseChanges + 1, MaxStrehlPhaseChanges + 1];
+            int strehlPhaseChanges = 0;
 
             Meta.Numerics.Complex[,] input = IF.generateInputFieldInCartesianCoord(-1, beamletRings, beamletRingsInObscuration, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, 
-                radialVector, angleVector, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, RC, rectWidth, rectHeight, rect_Subapertures, false, x,
-                r, y, 0, 0, 0, 0, false, aberration_param, wavefront_correction, piston, maxStrehlPhases, num_maxStrehlPhases, false, 100, 0, 0, false);
+                radialVector, angleVector, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, RC, rectWidth, rectHeight, rect_Subapertures, false, SPGD_Piston,
+                SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle, relativePhaseNoise, strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
 
             double[,] inputIntensity = MM.Intensity(ref input);
             double maximum = MM.Max(ref inputIntensity);
-            Bitmap bitmap_output = DI.DrawMatrix(ref inputIntensity, 0, maximum, max_Radius, displayType, false, focus_point, 0, linearIntensity, manBucketSize);
+            Bitmap bitmap_output = DI.DrawMatrix(ref inputIntensity, 0, maximum, max_Radius, displayType, false, bucketSize, 0, linearIntensity, manBucketSize);
 
             if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
             pictureBox2.Image = bitmap_output;
@@ -245,7 +245,7 @@ namespace WindowsFormsApplication1
             Close();
         }
 
-        private void calcualteAOValuesAndDisplay()
+        private void calculateAOValuesAndDisplay()
         {
             actuatorRings = IF.findActuatorRings(pistonActuators);
 
@@ -500,7 +500,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 7;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
-                    calcualteAOValuesAndDisplay();
+                    calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -512,7 +512,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 19;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
-                    calcualteAOValuesAndDisplay();
+                    calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -524,7 +524,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 37;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
-                    calcualteAOValuesAndDisplay();
+                    calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -536,7 +536,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 61;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
-                    calcualteAOValuesAndDisplay();
+                    calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -548,7 +548,7 @@ namespace WindowsFormsApplication1
                 pistonActuators = 91;
                 groupBox_AO2.Enabled = true;
                 if (!manualActuatorValues)
-                    calcualteAOValuesAndDisplay();
+                    calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -560,7 +560,7 @@ namespace WindowsFormsApplication1
                 manualActuatorValues = false;
                 // Runs before the manual group is disabled, so the text boxes show the derived
                 // values right away.
-                calcualteAOValuesAndDisplay();
+                calculateAOValuesAndDisplay();
                 groupBox_AO3.Enabled = false;
             }
         }

@@ -180,32 +180,32 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// Builds the combined input field from the current fields and shows its intensity in
         /// pictureBox2. The per-subaperture arrays are sized from N, so N must be set before this
-        /// is called. For example, N = 3 gives angularOffset 6 entries and randomPistonArray 3.
+        /// is called. For example, N = 3 gives subapertureJitterAngle 6 entries and relativePhaseNoise 3.
         /// </summary>
         private void drawInput()
         {
             double[] SPGD_Piston = new double[10];
             double[] SPGD_Tip = new double[10];
             double[] SPGD_Tilt = new double[10];
-            double[] rotation = new double[2] { 0, 0 };
-            double[] force_Sag_Tip_Tilt = new double[2] { 0, 0 };
-            double[] angularOffset = new double[2 * N];
-            double[] randomPistonArray = new double[N];
+            double[] bucketSize = new double[2] { 0, 0 };
+            double[] jitterAngle = new double[2] { 0, 0 };
+            double[] subapertureJitterAngle = new double[2 * N];
+            double[] relativePhaseNoise = new double[N];
             // Square array of (MaxStrehlPhaseChanges + 1) entries per side. A value of 0 gives a 1
             // x 1 array.
-            var randomPassbackPath = new double[MaxStrehlPhaseChanges + 1, MaxStrehlPhaseChanges + 1];
-            int randomPhase = 0;
+            var strehlPhaseNoise = new double[MaxStrehlPhaseChanges + 1, MaxStrehlPhaseChanges + 1];
+            int strehlPhaseChanges = 0;
             Meta.Numerics.Complex[,] E_XY = IF.generateInputFieldInCartesianCoord(
                 -1,
                 beamletRings, beamletRingsInObscuration, subapertureRadius, hexApertureWidth,
                 0, pitch, radialVector, angleVector, focusBeam, focusType, wavelength, range,
                 beamletType, waistRadius, power, obscuration, obscurationRadius, RC, rectWidth, rectHeight, rect_Subapertures,
-                false, SPGD_Piston, SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, force_Sag_Tip_Tilt, angularOffset,
-                randomPistonArray, randomPassbackPath, randomPhase, false, 100, 0, 0, false);
+                false, SPGD_Piston, SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle,
+                relativePhaseNoise, strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
 
             double[,] matrix = MM.Intensity(ref E_XY);
-            double min = MM.Max(ref matrix);
-            pictureBox2.Image = DI.DrawMatrix(ref matrix, 0, min, max_Radius, displayType, false, rotation, 0, linearIntensity, ManBucketSize);
+            double max = MM.Max(ref matrix);
+            pictureBox2.Image = DI.DrawMatrix(ref matrix, 0, max, max_Radius, displayType, false, bucketSize, 0, linearIntensity, ManBucketSize);
         }
         /// <summary>
         /// Reads the controls back into the fields, then redraws. If a parse fails, the message is

@@ -201,7 +201,7 @@ namespace WindowsFormsApplication1
             this.radioButton_beamletType_FlatTop.TabIndex = 0;
             this.radioButton_beamletType_FlatTop.Text = "Flat Top";
             this.radioButton_beamletType_FlatTop.UseVisualStyleBackColor = true;
-            this.radioButton_beamletType_FlatTop.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButton_beamletType_FlatTop.CheckedChanged += new System.EventHandler(this.radioButton_beamletType_FlatTop_CheckedChanged);
             // 
             // radioButton_beamletType_Gaussian
             // 
@@ -214,7 +214,7 @@ namespace WindowsFormsApplication1
             this.radioButton_beamletType_Gaussian.TabStop = true;
             this.radioButton_beamletType_Gaussian.Text = "Gaussian";
             this.radioButton_beamletType_Gaussian.UseVisualStyleBackColor = true;
-            this.radioButton_beamletType_Gaussian.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
+            this.radioButton_beamletType_Gaussian.CheckedChanged += new System.EventHandler(this.radioButton_beamletType_Gaussian_CheckedChanged);
             // 
             // groupBox1
             // 
@@ -895,7 +895,7 @@ namespace WindowsFormsApplication1
             if (!ManualActuatorValues)
             {
                 actuatorRings = IF.findActuatorRings(pistonActuators); 
-                calcualteAOValuesAndDisplay(); 
+                calculateAOValuesAndDisplay(); 
             }
             
             SPGD_Piston = new double[N];
@@ -907,15 +907,15 @@ namespace WindowsFormsApplication1
 
         private void drawInput()
         {
-            double[] subRadius = new double[N];
-            double[] subWidth = new double[N];
-            double[] subRotation = new double[N];
-            double[] bail_x_y = new double[2];
-            double[] actuatorDistribution = new double[2];
-            double[] actuatorFunction = new double[2 * N];
-            double[] actuatorXCenters = new double[N];
-            double[,] SPGD_MaxStrehl = new double[MaxStrehlPhaseChanges + 1, MaxStrehlPhaseChanges + 1];
-            int MaxStrehlLoopNumber = 0;
+            double[] SPGD_Piston = new double[N];
+            double[] SPGD_Tilt = new double[N];
+            double[] SPGD_Tip = new double[N];
+            double[] bucketSize = new double[2];
+            double[] jitterAngle = new double[2];
+            double[] subapertureJitterAngle = new double[2 * N];
+            double[] relativePhaseNoise = new double[N];
+            double[,] strehlPhaseNoise = new double[MaxStrehlPhaseChanges + 1, MaxStrehlPhaseChanges + 1];
+            int strehlPhaseChanges = 0;
 
             Meta.Numerics.Complex[,] field = IF.generateInputFieldInCartesianCoord(-1, beamletRings, beamletRingsInObscuration,
             subapertureRadius, hexApertureWidth, 0, pitch,
@@ -923,15 +923,15 @@ namespace WindowsFormsApplication1
                     obscuration, obscurationRadius,   //Center Obscuration Variables
                     RC, rectWidth, rectHeight, rect_Subapertures, false, //Last one is rectangularLattice.
                     //AO variables:
-                    subRadius, subRotation, subWidth, 0, 0, 0, 0, false, actuatorDistribution, actuatorFunction, actuatorXCenters,
-                    SPGD_MaxStrehl, MaxStrehlLoopNumber, false, 100, 0, 0, false);
+                    SPGD_Piston, SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle, relativePhaseNoise,
+                    strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
 
             double[,] intensity = MM.Intensity(ref field);
             double max = MM.Max(ref intensity);
 
             if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
             pictureBox2.Image = DI.DrawMatrix(ref intensity, 0, max, max_Radius,
-                displayType, false, bail_x_y, 0, linearIntensity, manBucketSize);
+                displayType, false, bucketSize, 0, linearIntensity, manBucketSize);
             
             
         }
@@ -1027,13 +1027,13 @@ namespace WindowsFormsApplication1
             this.Cursor = Cursors.Arrow;
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radioButton_beamletType_FlatTop_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton_beamletType_FlatTop.Checked) beamletType = Main_Window.FlatTopCircular;
             else beamletType = Main_Window.GaussianCircular;
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radioButton_beamletType_Gaussian_CheckedChanged(object sender, EventArgs e)
         {
             if (radioButton_beamletType_Gaussian.Checked) beamletType = Main_Window.GaussianCircular;
             else beamletType = Main_Window.FlatTopCircular;
@@ -1108,12 +1108,12 @@ namespace WindowsFormsApplication1
             if (radioButton_YesAutoAO.Checked)
             {
                 manualActuatorValues = false;
-                calcualteAOValuesAndDisplay();
+                calculateAOValuesAndDisplay();
                 groupBox_AO3.Enabled = false;
             }
         }
 
-        private void calcualteAOValuesAndDisplay()
+        private void calculateAOValuesAndDisplay()
         {
             actuatorRings = IF.findActuatorRings(pistonActuators);
             actuatorPitch = subapertureRadius / (actuatorRings + .5);
@@ -1161,7 +1161,7 @@ namespace WindowsFormsApplication1
             {
                 pistonActuators = 7;
                 groupBox_AO2.Enabled = true;
-                if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                if (!manualActuatorValues) calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -1172,7 +1172,7 @@ namespace WindowsFormsApplication1
             {
                 pistonActuators = 19;
                 groupBox_AO2.Enabled = true;
-                if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                if (!manualActuatorValues) calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -1183,7 +1183,7 @@ namespace WindowsFormsApplication1
             {
                 pistonActuators = 37;
                 groupBox_AO2.Enabled = true;
-                if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                if (!manualActuatorValues) calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -1193,7 +1193,7 @@ namespace WindowsFormsApplication1
             {
                 pistonActuators = 61;
                 groupBox_AO2.Enabled = true;
-                if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                if (!manualActuatorValues) calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
@@ -1204,7 +1204,7 @@ namespace WindowsFormsApplication1
             {
                 pistonActuators = 91;
                 groupBox_AO2.Enabled = true;
-                if (!manualActuatorValues) calcualteAOValuesAndDisplay();
+                if (!manualActuatorValues) calculateAOValuesAndDisplay();
                 else groupBox_AO3.Enabled = true;
             }
         }
