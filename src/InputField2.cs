@@ -22,30 +22,30 @@ namespace WindowsFormsApplication1
             if (pistonActuators > 0)
             {
                 // With actuators there is a single beamlet, and the actuator layout takes over the
-                // hex rings. This must come before num is computed, so that num becomes 1.
+                // hex rings. This must come before subapertureCount is computed, so that subapertureCount becomes 1.
                 beamletRings = 0; // using 0 ring beamlet and pistonActuators rings of actuators
             }
 
-            int num = 1;
+            int subapertureCount = 1;
 
             if (beamletType == Main_Window.FlatTopRectangular || beamletType == Main_Window.PlanarWaveguide)
             {
-                num = rect_subapertures;
+                subapertureCount = rect_subapertures;
             }
             else
             {
                 if (beamletRings >= 0)
-                    num = NumberOfSubapertures(beamletRings, RoF_beamlets);
+                    subapertureCount = NumberOfSubapertures(beamletRings, RoF_beamlets);
                 else if (beamletRings == -1)
-                    num = 3;
+                    subapertureCount = 3;
                 else if (beamletRings == -2)
-                    num = RoF_beamlets;
+                    subapertureCount = RoF_beamlets;
             }
-            Hex_Coordinate[] SubApertureCoord = new Hex_Coordinate[num];
+            Hex_Coordinate[] SubApertureCoord = new Hex_Coordinate[subapertureCount];
             Hex_Coordinate[] pistonCoord = new Hex_Coordinate[pistonActuators];
 
             // The branch order matters. With pistonActuators > 0 the first branch is skipped and
-            // SubApertureCoord keeps its default-initialised length-num entries, all at the
+            // SubApertureCoord keeps its default-initialised length-subapertureCount entries, all at the
             // origin, unless an earlier branch matches.
             if (beamletType != Main_Window.FlatTopRectangular && beamletType != Main_Window.PlanarWaveguide && beamletRings >= 0 && pistonActuators == 0)
             {
@@ -115,7 +115,7 @@ namespace WindowsFormsApplication1
                     //Draw
                     if (SubApertureToDraw == -1)
                     {
-                        for (int n = 0; n < num; n++)
+                        for (int n = 0; n < subapertureCount; n++)
                         {
                             // && binds tighter than ||, so this reads as "no obscuration, or
                             // beamlet outside the obscured inner rings".
@@ -125,7 +125,7 @@ namespace WindowsFormsApplication1
                                 {
                                     // Overlapping beamlets add their complex fields, so all
                                     // beamlets are summed at every sample.
-                                    inputField[radNum, theta_n] = inputField[radNum, theta_n] + findSubaperturePointValue(n, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
+                                    inputField[radNum, theta_n] = inputField[radNum, theta_n] + findSubaperturePointValue(n, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
                                 }
 
                                 catch (Exception ex)
@@ -146,7 +146,7 @@ namespace WindowsFormsApplication1
                             {
                                 try
                                 {
-                                    inputField[radNum, theta_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
+                                    inputField[radNum, theta_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
                                 }
                                 catch (Exception ex)
                                 {
@@ -163,7 +163,7 @@ namespace WindowsFormsApplication1
                             {
                                 try
                                 {
-                                    inputField[radNum, theta_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
+                                    inputField[radNum, theta_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
                                 }
 
                                 catch (Exception ex)
@@ -180,7 +180,7 @@ namespace WindowsFormsApplication1
                             try
                             {
                                 //Draw Only 1 subaperture
-                                inputField[radNum, theta_n] = inputField[radNum, theta_n] + findSubaperturePointValue(SubApertureToDraw, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
+                                inputField[radNum, theta_n] = inputField[radNum, theta_n] + findSubaperturePointValue(SubApertureToDraw, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, false, maxStrehlPhaseChanges, noTruncation);
                             }
 
                             catch (Exception ex)
@@ -212,22 +212,22 @@ namespace WindowsFormsApplication1
                 beamletRings = 0; // using 0 ring beamlet and pistonActuators rings of actuators
             }
 
-            int num = 1;
+            int subapertureCount = 1;
             if (beamletType == Main_Window.FlatTopRectangular || beamletType == Main_Window.PlanarWaveguide)
             {
-                num = rect_subapertures;
+                subapertureCount = rect_subapertures;
             }
             else
             {
 
                 if (beamletRings >= 0)
-                    num = NumberOfSubapertures(beamletRings, RoF_beamlets);
+                    subapertureCount = NumberOfSubapertures(beamletRings, RoF_beamlets);
                 else if (beamletRings == -1)
-                    num = 3;
+                    subapertureCount = 3;
                 else if (beamletRings == -2)
-                    num = RoF_beamlets;
+                    subapertureCount = RoF_beamlets;
             }
-            Hex_Coordinate[] SubApertureCoord = new Hex_Coordinate[num];
+            Hex_Coordinate[] SubApertureCoord = new Hex_Coordinate[subapertureCount];
             Hex_Coordinate[] pistonCoord = new Hex_Coordinate[pistonActuators];
 
             if (beamletType != Main_Window.FlatTopRectangular && beamletType != Main_Window.PlanarWaveguide && beamletRings >= 0 && pistonActuators == 0)
@@ -288,7 +288,7 @@ namespace WindowsFormsApplication1
                     //Draw
                     if (SubApertureToDraw == -1)
                     {
-                        for (int n = 0; n < num; n++)
+                        for (int n = 0; n < subapertureCount; n++)
                         {
                             if (obscuration == false || obscuration == true && n >= num_obs) //draw ring
                             {
@@ -296,7 +296,7 @@ namespace WindowsFormsApplication1
                                 {
                                     // negPhase is true only for the Cartesian grid, so every phase
                                     // term is sign-flipped there compared with the polar grid.
-                                    inputField[x_n, y_n] = inputField[x_n, y_n] + findSubaperturePointValue(n, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
+                                    inputField[x_n, y_n] = inputField[x_n, y_n] + findSubaperturePointValue(n, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
                                 }
 
                                 catch (Exception ex)
@@ -315,7 +315,7 @@ namespace WindowsFormsApplication1
                             {
                                 try
                                 {
-                                    inputField[x_n, y_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
+                                    inputField[x_n, y_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
                                 }
 
                                 catch (Exception ex)
@@ -330,7 +330,7 @@ namespace WindowsFormsApplication1
                             {
                                 try
                                 {
-                                    inputField[x_n, y_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
+                                    inputField[x_n, y_n] = findSubaperturePointValue(0, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
                                 }
 
                                 catch (Exception ex)
@@ -348,7 +348,7 @@ namespace WindowsFormsApplication1
                             try
                             {
                                 //Draw Only 1 subaperture
-                                inputField[x_n, y_n] = inputField[x_n, y_n] + findSubaperturePointValue(SubApertureToDraw, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, num, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
+                                inputField[x_n, y_n] = inputField[x_n, y_n] + findSubaperturePointValue(SubApertureToDraw, x, y, beamletRings, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, rectCoord, rectWidth, rectHeight, randomNoise, SPGD_Piston, SPGD_tip_x, SPGD_tilt_y, Cn2, pistonActuators, actuatorPitch, actuatorSD, JitterAngle, SubapertureJitterAngle, RelativePhaseNoise, StrehlPhaseNoise, strehlPhaseChanges, subapertureCount, pistonCoord, SubApertureCoord, true, maxStrehlPhaseChanges, noTruncation);
                             }
 
                             catch (Exception ex)

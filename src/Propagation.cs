@@ -1105,7 +1105,6 @@ namespace WindowsFormsApplication1
             double Yi = 0.0;
             Complex ITerm = new Complex(0, 0);
             Complex IFresnelIntegral = new Complex(0, 0);
-            IFresnelIntegral = new Complex(0, 0);
             Complex tPrefix = new Complex(0.0, -ko);
             // Target y runs downward from +Max_RadiusAtTarget, and source y at 1021 does the same,
             // so the two axes match.
