@@ -428,7 +428,7 @@ namespace WindowsFormsApplication1 {
             {
                 // A midpoint-style sum over half the height in 100 steps of 0.005·height, giving
                 // the mean of a 1-D Gaussian across the guide.
-                fillFactor += Math.Exp(-Math.Pow((double)i * 0.5 * height * 0.01 / w, 2)) * .5 * height * 0.01;
+                fillFactor += Math.Exp(-Math.Pow(i * 0.5 * height * 0.01 / w, 2)) * .5 * height * 0.01;
             }
             fillFactor *= 2.0 / height;
 
@@ -507,13 +507,10 @@ namespace WindowsFormsApplication1 {
             // columns.
             int QtempMin = 2 * QtempMax + 1;
 
-            Complex[,] tempVector = new Complex[AngleVectorLen,QtempMin];
-            Complex[,] tempE = new Complex[AngleVectorLen, QtempMin];
-            tempE = ExpFourier(QtempMax, ref AngleVector);
+            Complex[,] tempE = ExpFourier(QtempMax, ref AngleVector);
 
-            tempVector = MM.Mult(ref InputField_Radial, ref tempE);
-            double temp = 0.0;
-            temp = CM.Magnitude(MM.Max(ref tempVector));
+            Complex[,] tempVector = MM.Mult(ref InputField_Radial, ref tempE);
+            double temp = CM.Magnitude(MM.Max(ref tempVector));
 
             // Apart from low resolution, the threshold falls to 1/20 of the peak, so weaker
             // harmonics count and Q becomes larger.
@@ -804,8 +801,8 @@ namespace WindowsFormsApplication1 {
             for (int i = 0; i < 2*RadialVectorLenAtTarget - 1; i++)
             {
                 // Progress is a percentage of completed columns and stays within 0..100.
-                int temp100 = 100 * i / (2*RadialVectorLenAtTarget - 1);
-                if (temp100 <= 100) progressBar2.Value = temp100;
+                int percent = 100 * i / (2*RadialVectorLenAtTarget - 1);
+                if (percent <= 100) progressBar2.Value = percent;
                 progressBar2.Invalidate();
                 this.Invalidate();
                 double Xo = -Max_RadiusAtTarget + i * Delta;
@@ -866,7 +863,7 @@ namespace WindowsFormsApplication1 {
 
             // −i2π/λ combined with the /Z below gives the phase −i2π(x·X)/(λZ) for each beamlet
             // offset.
-            Complex intermediate_variable2 = -CM.i * 2.0 * Math.PI / Wavelength;
+            Complex minusIK = -CM.i * 2.0 * Math.PI / Wavelength;
             Hex_Coordinate[] unadjustedCoord = new Hex_Coordinate[N];
 
             if (BeamletRings >= 0) unadjustedCoord = IF.loadHexagonalCoord(BeamletRings, Pitch);
@@ -887,21 +884,21 @@ namespace WindowsFormsApplication1 {
             {
                 for (int tempCounter = coord_start_index; tempCounter < N; tempCounter++)
                 {
-                    temp = temp + CM.Exp((intermediate_variable2 * (unadjustedCoord[tempCounter].Xc * Xo + unadjustedCoord[tempCounter].Yc * Yo)) / Z);
+                    temp = temp + CM.Exp((minusIK * (unadjustedCoord[tempCounter].Xc * Xo + unadjustedCoord[tempCounter].Yc * Yo)) / Z);
                 }
             }
             else if (!isRectPW && BeamletRings == -1 && (!isSemiHex))
             {
                 for (int tempCounter = 0; tempCounter < 3; tempCounter++)
                 {
-                    temp = temp + CM.Exp((intermediate_variable2 * (unadjustedCoord[tempCounter].Xc * Xo + unadjustedCoord[tempCounter].Yc * Yo)) / Z);
+                    temp = temp + CM.Exp((minusIK * (unadjustedCoord[tempCounter].Xc * Xo + unadjustedCoord[tempCounter].Yc * Yo)) / Z);
                 }
             }
             else if (!isRectPW && BeamletRings == -2)
             {
                 for (int tempCounter = 0; tempCounter < RoF_Beamlets; tempCounter++)
                 {
-                    temp = temp + CM.Exp((intermediate_variable2 * (unadjustedCoord[tempCounter].Xc * Xo + unadjustedCoord[tempCounter].Yc * Yo)) / Z);
+                    temp = temp + CM.Exp((minusIK * (unadjustedCoord[tempCounter].Xc * Xo + unadjustedCoord[tempCounter].Yc * Yo)) / Z);
                 }
             }
             else if (isSemiHex)
@@ -913,7 +910,7 @@ namespace WindowsFormsApplication1 {
             {
                 for (int tempCounter = 0; tempCounter < N; tempCounter++)
                 {
-                    temp = temp + CM.Exp((intermediate_variable2 * (RectCoord[tempCounter].Xr * Xo + RectCoord[tempCounter].Yr * Yo)) / Z);
+                    temp = temp + CM.Exp((minusIK * (RectCoord[tempCounter].Xr * Xo + RectCoord[tempCounter].Yr * Yo)) / Z);
                 }
             }
 
@@ -942,11 +939,11 @@ namespace WindowsFormsApplication1 {
                 if (Obscuration && BeamletRings == 0)
                 {
                     // Annulus transform: the outer disc Airy term minus the obscuration disc term.
-                    temp = (Meta.Numerics.Complex)((SubapertureRadius * Meta.Numerics.Functions.AdvancedMath.BesselJ(1,2.0 * Math.PI * SubapertureRadius * TempW) - ObscurationRadius*Meta.Numerics.Functions.AdvancedMath.BesselJ(1,2.0 * Math.PI * ObscurationRadius * TempW))/(Z*Wavelength*TempW));
+                    temp = ((SubapertureRadius * Meta.Numerics.Functions.AdvancedMath.BesselJ(1,2.0 * Math.PI * SubapertureRadius * TempW) - ObscurationRadius*Meta.Numerics.Functions.AdvancedMath.BesselJ(1,2.0 * Math.PI * ObscurationRadius * TempW))/(Z*Wavelength*TempW));
                 }
                 else
                 {
-                    temp = (Meta.Numerics.Complex)(SubapertureRadius * Meta.Numerics.Functions.AdvancedMath.BesselJ(1, 2.0 * Math.PI * SubapertureRadius * TempW) / (Z * Wavelength * TempW));
+                    temp = (SubapertureRadius * Meta.Numerics.Functions.AdvancedMath.BesselJ(1, 2.0 * Math.PI * SubapertureRadius * TempW) / (Z * Wavelength * TempW));
                 }
             }
             else if (IF.isHexSubaperture(BeamletType))
@@ -965,7 +962,7 @@ namespace WindowsFormsApplication1 {
                 if (PiTempX == 0.0) PiTempX = PiTempX + 0.00001 * Max_RadiusAtTarget;  // needed to that Sinc doesn't approach infinity
                 if (PiTempY == 0.0) PiTempY = PiTempY + 0.00001 * Max_RadiusAtTarget;
 
-                temp = (Meta.Numerics.Complex)(RectWidth * RectHeight * W * (Math.Sin(PiTempX) / (PiTempX))
+                temp = (RectWidth * RectHeight * W * (Math.Sin(PiTempX) / (PiTempX))
                            * (Math.Sin(PiTempY) / (PiTempY)));
             }
             else if (BeamletType == PlanarWaveguide) // only valid for planar waveguide near space propagation
@@ -1059,12 +1056,12 @@ namespace WindowsFormsApplication1 {
             for (int k = Convert.ToInt32(startRadius/dr); k < N1; k++)
             {
                 r = k * dr;
-                temp = temp + (Meta.Numerics.Complex)(Amplitude(0.0, 0.0, r) * Meta.Numerics.Functions.AdvancedMath.BesselJ(0,2.0*Math.PI * r *  TempC3) * r * dr);  //Fourier-Bessel transform
+                temp = temp + (Amplitude(0.0, 0.0, r) * Meta.Numerics.Functions.AdvancedMath.BesselJ(0,2.0*Math.PI * r *  TempC3) * r * dr);  //Fourier-Bessel transform
             }
            
             // The 2π and the 1/(λZ) factor complete the Fourier-Bessel transform scaling after the
             // radial sum.
-            temp = (2.0 * Math.PI * temp) / (Meta.Numerics.Complex)R;
+            temp = (2.0 * Math.PI * temp) / R;
             return temp;
         }
 

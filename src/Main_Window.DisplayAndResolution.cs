@@ -338,10 +338,9 @@ namespace WindowsFormsApplication1
         {
             // The scrollbar value is read as a percentage: 35 gives a threshold at 0.35 of each
             // image's peak.
-            DisplayThreshold = (double)this.hScrollBar_display_threshold.Value / 100.0;
+            DisplayThreshold = this.hScrollBar_display_threshold.Value / 100.0;
 
-            double[] TargetSize = new double[2];
-            TargetSize = findSpotSize(Z); 
+            double[] TargetSize = findSpotSize(Z); 
             
             double Threshold = MM.Max(ref OutXYIntensity) * DisplayThreshold;
             imageBox3.Image = DI.DrawMatrix(ref OutXYIntensity, 0, Threshold,
@@ -548,12 +547,12 @@ namespace WindowsFormsApplication1
             {
                 RadialVectorLenAtTarget = baseDim;
                 // Convert.ToInt32 rounds to the nearest integer, with ties going to even.
-                RadialVectorLen = Convert.ToInt32((double)(baseDim - 1) / Scaling) + 1;
+                RadialVectorLen = Convert.ToInt32((baseDim - 1) / Scaling) + 1;
             }
             else if (Scaling > 1.0)
             {
                 RadialVectorLen = baseDim;
-                RadialVectorLenAtTarget = Convert.ToInt32((double)(baseDim - 1) * Scaling) + 1;
+                RadialVectorLenAtTarget = Convert.ToInt32((baseDim - 1) * Scaling) + 1;
             }
         }//setRadialDimensions
 

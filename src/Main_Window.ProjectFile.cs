@@ -85,8 +85,7 @@ namespace WindowsFormsApplication1
 
                             int ii = 0;
                             int indx = OpenFile.SafeFileName.IndexOf('.');
-                            string proj_name = "";
-                            proj_name = OpenFile.SafeFileName.Substring(0, indx);
+                            string proj_name = OpenFile.SafeFileName.Substring(0, indx);
                             textBox_Project_Name.Text = proj_name;
                             int old_rVectorLen = RadialVectorLen;
                             int old_rVectorLenAtTarget = RadialVectorLenAtTarget;
@@ -240,9 +239,9 @@ namespace WindowsFormsApplication1
                                     if (File.Exists(fileName + ".ptt"))
                                     {
                                         Stream theFile = File.OpenRead(fileName + ".ptt");
-                                        int atuators = N;
-                                        if (PistonActuators > 0) atuators = PistonActuators;
-                                        for (int k = 0; k < atuators; k++)
+                                        int actuators = N;
+                                        if (PistonActuators > 0) actuators = PistonActuators;
+                                        for (int k = 0; k < actuators; k++)
                                         {
                                             SPGD_Piston[k] = (double)formatter.Deserialize(theFile);
                                             SPGD_Tip_x[k] = (double)formatter.Deserialize(theFile);

@@ -661,8 +661,7 @@ namespace WindowsFormsApplication1
                     random_vector_1 = MM.SubVector(ref random_vector_2, 0, random_vector_length - 1);
                     random_vector_1 = MM.Mult(random_vector_1, SPGD_Multiplier * 0.02);
 
-                    double[] random_vector_3 = new double[2 * random_vector_length + 1];
-                    random_vector_3 = MM.SubVector(ref random_vector_2, random_vector_length, 3 * random_vector_length);
+                    double[] random_vector_3 = MM.SubVector(ref random_vector_2, random_vector_length, 3 * random_vector_length);
                     // Tilt steps are scaled by 1/Z, so the angular step gives a similar spot shift
                     // at the target whatever the range.
                     random_vector_3 = MM.Mult(random_vector_3, SPGD_Multiplier * 0.001 / Z);

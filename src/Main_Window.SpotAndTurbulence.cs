@@ -586,7 +586,7 @@ namespace WindowsFormsApplication1
             double maxDelta_z = Z / 10;
 
             int minNz = 10;
-            double max_Nz = Convert.ToDouble((int)10000000);
+            double max_Nz = 10000000;
 
             // This step only warns the user. The clamping below is what actually changes Delta_z.
             checkForMaxDelta_z();

@@ -218,10 +218,10 @@ namespace WindowsFormsApplication1
             }
             // Negative ring counts mark the three-element and ring layouts, so the dialog is shown
             // zero rings instead.
-            int RIO = BeamletRings;
-            if (BeamletRings < 0) RIO = 0;
+            int hexRings = BeamletRings;
+            if (BeamletRings < 0) hexRings = 0;
             button_Propagate.Enabled = false;
-            Structure_HexBeamlets HexBeam = new Structure_HexBeamlets(RIO, BeamletRingsInObscuration, Pitch, HexApertureWidth, HexLensDiameter, BeamletType, WaistRadius,
+            Structure_HexBeamlets HexBeam = new Structure_HexBeamlets(hexRings, BeamletRingsInObscuration, Pitch, HexApertureWidth, HexLensDiameter, BeamletType, WaistRadius,
             FocusBeam, FocusType, RadialVectorLen, AngleVectorLen, RadialVector, AngleVector, Max_Radius, Obscuration, ObscurationRadius, DisplayType, LinearIntensity,
             PistonActuators, ActuatorSD, ActuatorPitch, ManualActuatorValues, ManSpotSize, MaxStrehlPhaseChanges, N);
             if (HexBeam.ShowDialog() == DialogResult.OK)
@@ -624,7 +624,7 @@ namespace WindowsFormsApplication1
                 {
                     try
                     {
-                        string PST = ParametricStudyType;
+                        string OldParametricStudyType = ParametricStudyType;
                         MaxApertureJitter = Math.Abs(double.Parse(JitterCurveSubDialog.textBox_Max_Aperture_Jitter.Text));
                         if (JitterCurveSubDialog.radioButton_PIBvsJitter_Yes.Checked)
                         {
@@ -636,7 +636,7 @@ namespace WindowsFormsApplication1
                             // Existing study data re-enables the study button only when the study
                             // type was already this one. Otherwise the button stays off until new
                             // data is produced.
-                            if (!MM.IsZero(ref ParamStudyData) && ParametricStudyType == PST)
+                            if (!MM.IsZero(ref ParamStudyData) && ParametricStudyType == OldParametricStudyType)
                             {
                                 if (ParametricStudyType != "None") button_Param_Study.Enabled = true;
                             }
