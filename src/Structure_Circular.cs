@@ -907,9 +907,9 @@ namespace WindowsFormsApplication1
 
         private void drawInput()
         {
-            double[] SPGD_Piston = new double[N];
-            double[] SPGD_Tilt = new double[N];
-            double[] SPGD_Tip = new double[N];
+            double[] piston = new double[N];
+            double[] tiltY = new double[N];
+            double[] tipX = new double[N];
             double[] bucketSize = new double[2];
             double[] jitterAngle = new double[2];
             double[] subapertureJitterAngle = new double[2 * N];
@@ -923,7 +923,7 @@ namespace WindowsFormsApplication1
                     obscuration, obscurationRadius,   //Center Obscuration Variables
                     RC, rectWidth, rectHeight, rect_Subapertures, false, //Last one is rectangularLattice.
                     //AO variables:
-                    SPGD_Piston, SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle, relativePhaseNoise,
+                    piston, tipX, tiltY, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle, relativePhaseNoise,
                     strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
 
             double[,] intensity = MM.Intensity(ref field);

@@ -208,9 +208,9 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void drawInput()
         {
-            double[] SPGD_Piston = new double[N];
-            double[] SPGD_Tilt = new double[N];
-            double[] SPGD_Tip = new double[N];
+            double[] piston = new double[N];
+            double[] tiltY = new double[N];
+            double[] tipX = new double[N];
             
             double[] bucketSize = new double[2];
             double[] jitterAngle = new double[2];
@@ -222,8 +222,8 @@ namespace WindowsFormsApplication1
             int strehlPhaseChanges = 0;
 
             Meta.Numerics.Complex[,] input = IF.generateInputFieldInCartesianCoord(-1, beamletRings, beamletRingsInObscuration, subapertureRadius, hexApertureWidth, hexLensDiameter, pitch, 
-                radialVector, angleVector, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, RC, rectWidth, rectHeight, rect_Subapertures, false, SPGD_Piston,
-                SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle, relativePhaseNoise, strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
+                radialVector, angleVector, focusBeam, focusType, wavelength, range, beamletType, waistRadius, power, obscuration, obscurationRadius, RC, rectWidth, rectHeight, rect_Subapertures, false, piston,
+                tipX, tiltY, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle, relativePhaseNoise, strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
 
             double[,] inputIntensity = MM.Intensity(ref input);
             double maximum = MM.Max(ref inputIntensity);
