@@ -184,9 +184,9 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void drawInput()
         {
-            double[] SPGD_Piston = new double[10];
-            double[] SPGD_Tip = new double[10];
-            double[] SPGD_Tilt = new double[10];
+            double[] piston = new double[10];
+            double[] tipX = new double[10];
+            double[] tiltY = new double[10];
             double[] bucketSize = new double[2] { 0, 0 };
             double[] jitterAngle = new double[2] { 0, 0 };
             double[] subapertureJitterAngle = new double[2 * N];
@@ -200,7 +200,7 @@ namespace WindowsFormsApplication1
                 beamletRings, beamletRingsInObscuration, subapertureRadius, hexApertureWidth,
                 0, pitch, radialVector, angleVector, focusBeam, focusType, wavelength, range,
                 beamletType, waistRadius, power, obscuration, obscurationRadius, RC, rectWidth, rectHeight, rect_Subapertures,
-                false, SPGD_Piston, SPGD_Tip, SPGD_Tilt, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle,
+                false, piston, tipX, tiltY, 0, 0, 0, 0, false, jitterAngle, subapertureJitterAngle,
                 relativePhaseNoise, strehlPhaseNoise, strehlPhaseChanges, false, 100, 0, 0, false);
 
             double[,] matrix = MM.Intensity(ref E_XY);
