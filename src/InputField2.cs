@@ -22,7 +22,8 @@ namespace WindowsFormsApplication1
             if (pistonActuators > 0)
             {
                 // With actuators there is a single beamlet, and the actuator layout takes over the
-                // hex rings. This must come before subapertureCount is computed, so that subapertureCount becomes 1.
+                // hex rings. This must come before subapertureCount is computed, so that
+                // subapertureCount becomes 1.
                 beamletRings = 0; // using 0 ring beamlet and pistonActuators rings of actuators
             }
 
@@ -45,8 +46,8 @@ namespace WindowsFormsApplication1
             Hex_Coordinate[] pistonCoord = new Hex_Coordinate[pistonActuators];
 
             // The branch order matters. With pistonActuators > 0 the first branch is skipped and
-            // SubApertureCoord keeps its default-initialised length-subapertureCount entries, all at the
-            // origin, unless an earlier branch matches.
+            // SubApertureCoord keeps its default-initialised length-subapertureCount entries, all
+            // at the origin, unless an earlier branch matches.
             if (beamletType != Main_Window.FlatTopRectangular && beamletType != Main_Window.PlanarWaveguide && beamletRings >= 0 && pistonActuators == 0)
             {
                 SubApertureCoord = loadHexagonalCoord(beamletRings, pitch);
